@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class NPCRandomOrientation : MonoBehaviour
+{
+	private void OnEnable()
+	{
+    }
+}

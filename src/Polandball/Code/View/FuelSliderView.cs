@@ -1,0 +1,34 @@
+using UnityEngine;
+using Polandball.Code.Controller;
+using UnityEngine.UI;
+using Common.Patterns.Observer;
+
+namespace Polandball.Code.View
+{
+	public class FuelSliderView : MonoBehaviour
+	{
+		[SerializeField]
+		private GameObject fuel_hand;
+
+		void Start()
+		{
+			ManagerController.Instance.GetRocketController().OnTotalFuelEvent += m_rocketController_OnTotalFuelEvent;
+		}
+
+		
+
+		void m_rocketController_OnTotalFuelEvent (float fuel)
+		{
+			var perc = fuel / ManagerController.Instance.GetRocketController().GetTotalFuel();
+
+			// The needle sweeps 185 degrees: a full tank gives 200 - 185 = 15, half gives 107.5,
+			// empty gives 200.
+			var angleHef = perc * 185.0f;
+			var angle = 200.0f - (angleHef);
+
+			fuel_hand.transform.rotation = Quaternion.Euler (0, 0, angle);
+		}
+		
+
+	}
+}

@@ -1,0 +1,80 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Polandball.Code.Model.Taxonomy;
+
+
+namespace Polandball.Code.View.RocketMovement
+{
+    public class MouseMovement : IRocketMovement
+    {
+        Camera m_mainCamera;
+
+        public MouseMovement(Camera MainCamera)
+        {
+            m_mainCamera = MainCamera;
+        }
+
+        /// <summary>
+        /// While the left mouse button is held, returns -1 or +1 to turn the rocket toward the
+        /// pointer; otherwise returns 0.
+        /// </summary>
+        public float GetAxis(
+            Transform playerTransform,
+            bool isBreak,
+            bool isBoost,
+            GameTaxonomy.UP_TYPE upType,
+            Text DebugText)
+        {
+            Vector3 upVector = Vector3.up;
+
+            switch (upType)
+            {
+                case GameTaxonomy.UP_TYPE.HORIZONTAL_FIXED:
+                    break;
+                case GameTaxonomy.UP_TYPE.ROCKET_ROTATED:
+                    upVector = playerTransform.up;
+                    break;
+            }
+
+            var vA = (Vector2)playerTransform.position;
+            // uS lies one unit behind the rocket along upVector, so v1 equals upVector.
+            var uS = (Vector2)(playerTransform.position - upVector);
+
+            var mouse_pos = Input.mousePosition;
+            // Setting z to the camera-to-rocket depth makes ScreenToWorldPoint land in the
+            // rocket's plane.
+            mouse_pos.z = playerTransform.position.z - m_mainCamera.transform.position.z;
+            mouse_pos = m_mainCamera.ScreenToWorldPoint(mouse_pos);
+            var v1 = vA - uS;
+            var v2 = vA - (Vector2)mouse_pos;
+
+            var x = 0f;
+            var angle = 0f;
+
+            if(Input.GetMouseButton(0))
+            {
+                // v2 points from the pointer to the rocket, so an angle near 180 means the pointer
+                // is straight ahead. Within 5 degrees of that, the rocket does not turn.
+                if((angle = Vector2.Angle(v1,v2))<175f)
+                {
+                    // When the pointer is directly behind, the cross product is 0 and
+                    // Mathf.Sign(0) returns 1.
+                    x = Mathf.Sign(Vector3.Cross(v1,v2).z);
+                }
+            }
+
+            return x;
+
+        }
+
+        public void SetCamera(Camera camera)
+        {
+            m_mainCamera = camera;
+        }
+
+
+        public void SetAxis(float axis) {}
+
+
+    }
+}

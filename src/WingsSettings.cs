@@ -1,0 +1,54 @@
+using Polandball.Code.Controller;
+using UnityEngine;
+
+public class WingsSettings : MonoBehaviour {
+
+    [SerializeField] private Renderer changeLowMaterials;
+    [SerializeField] private Renderer changeMediumMaterials;
+    [SerializeField] private Material defaultMaterial;
+    [SerializeField] private Material WingsMaterial;
+    private bool change =false;
+    private int type;
+
+	// Use this for initialization
+	void Start () {
+        ManagerController.Instance.GetSettingsController().OnChangeGraphicsDetails += WingsSettings_OnChangeGraphicsDetails;
+        // At level 0, defaultMaterial goes on the low renderer; at level 1, on the medium
+        // renderer. Level 2 keeps the assigned materials.
+        if (ManagerController.Instance.GetSettingsController().GetGraphicsDetails() == 0) { changeLowMaterials.material = defaultMaterial;}
+        else if(ManagerController.Instance.GetSettingsController().GetGraphicsDetails() == 1) { changeMediumMaterials.material = defaultMaterial; }
+    }
+
+    private void WingsSettings_OnChangeGraphicsDetails(int type)
+    {
+        // The change is only recorded here and applied in the next Update.
+        this.type = type;
+        this.change = true;
+       
+    }
+
+    // Update is called once per frame
+    void Update () {
+        // Level 2 gives the low renderer WingsMaterial, and levels 0 and 1 give it
+        // defaultMaterial. The medium renderer is never changed here, and change stays set while
+        // the low renderer is null.
+        if (type == 2)
+        {
+            if (change)
+                if (changeLowMaterials != null)
+                {
+                    changeLowMaterials.material = WingsMaterial;
+                    change = false;
+                }
+                
+        }
+        else if (type == 0 || type == 1)
+            if (change)
+                if (changeLowMaterials != null)
+                {
+                    changeLowMaterials.material = defaultMaterial;
+                    change = false;
+                }
+
+    }
+}
