@@ -46,7 +46,7 @@ public class NPCRescaleOnCollision : MonoBehaviour
 
     private void ManageCollision(GameObject maybePlayer)
     {
-        if (ManagerController.Instance.PlayerMode != Polandball.Code.Model.Taxonomy.GameTaxonomy.PLAYER_MODE.ACTION)
+        if (ManagerController.Instance.PlayerMode != Polandball.Code.Model.Taxonomy.GameTaxonomy.PLAYER_MODE.PLAYING)
         {
             return;
         }

@@ -34,7 +34,7 @@ public class OutOfFuel : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        if (m_show && ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.ACTION)
+        if (m_show && ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.PLAYING)
         {
             
             // Each warning stays visible for 1.5 s during ACTION.

@@ -167,7 +167,7 @@ namespace Assets.Code.Controller
 				}
 				return "Input: Accelerometer";
 			default:
-				m_cache_gDetails = 0;
+				m_cache_Input = 0;
 				return string.Empty;
 			}
 		}

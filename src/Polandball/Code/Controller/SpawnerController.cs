@@ -44,8 +44,8 @@ namespace Polandball.Code.Controller
 		/// Both arrays are indexed by casting ACTOR_TYPE to int. The first holds live counts; the
 		/// second holds the cap for the current altitude band.
 		/// </summary>
-		private int[] m_actorCount = new int[(int)Polandball.Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.ACTOR_COUNT];
-		private int[] m_maxActorCount = new int[(int)Polandball.Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.ACTOR_COUNT];
+		private int[] m_actorCount = new int[(int)Polandball.Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.NUM_TOTAL_ACTORS];
+		private int[] m_maxActorCount = new int[(int)Polandball.Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.NUM_TOTAL_ACTORS];
 
 		private float m_radius;
 
@@ -84,7 +84,7 @@ namespace Polandball.Code.Controller
 
 		public void Update()
 		{
-			if (ManagerController.Instance.PlayerMode == Code.Model.Taxonomy.GameTaxonomy.PLAYER_MODE.FLYING)
+			if (ManagerController.Instance.PlayerMode == Code.Model.Taxonomy.GameTaxonomy.PLAYER_MODE.PLAYING)
 			{
 				int iSpawnCounter = 0;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Polandball.Code.Model.Taxonomy;
-using Polandball.Code.Model.DataStructures;
 using System.Collections.Generic;
 
 namespace Polandball.Code.Controller

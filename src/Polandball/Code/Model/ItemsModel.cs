@@ -488,12 +488,12 @@ namespace Polandball.Code.Model
 		}
 
 		/// <summary>
-		/// Starts fuel at 100 and the other totals at 0, clears all selections, and returns the
-		/// component's own reset result.
+		/// Starts armour at 10, fuel at 100 and the other totals at 0, as when built, clears all
+		/// selections, and returns the component's own reset result.
 		/// </summary>
 		public bool Reset()
 		{
-			m_InitialArmor = 0;
+			m_InitialArmor = 10;
 			m_InitialFuel = 100;
 			m_InitialWeight = 0;
 			m_InitialEngineThrust = 0;

@@ -162,7 +162,7 @@ namespace Polandball.Code.View
             // Must run first, because it refreshes m_PlayerMode, which the check below reads.
             base.Update();
             
-            if (m_PlayerMode == GameTaxonomy.PLAYER_MODE.ACTION)
+            if (m_PlayerMode == GameTaxonomy.PLAYER_MODE.PLAYING)
             {
                 // Computed once per frame and shared by the pull and follow behaviours.
                 float distance = Vector3.Distance(transform.position, m_rocketTransform.position);

@@ -65,7 +65,7 @@ namespace Polandball.Code.View
 			{
 				// Ground contact stops the main source and plays a random crash clip. Every other
 				// end type plays the parachute clip.
-				if (t == GameTaxonomy.BEFORE_END_TYPE.GROUND_CONTACT)	
+				if (t == GameTaxonomy.BEFORE_END_TYPE.COLLISION_TERRAIN)	
 				{
 					audioManager.Stop();
 					// Random.Range with int arguments excludes the upper bound, so the index is

@@ -150,9 +150,9 @@ namespace Polandball.Code.View
 
         void Update()
         {
-            // Labels animate and expire only while MOVING. Time.time keeps running in other modes,
-            // so a label older than one second is hidden on the first MOVING frame.
-            if (ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.MOVING)
+            // Labels animate and expire only while PLAYING. Time.time keeps running in other modes,
+            // so a label older than one second is hidden on the first PLAYING frame.
+            if (ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.PLAYING)
             {
                 UpdateMoney();
                 UpdateHealth();

@@ -229,7 +229,7 @@ namespace Polandball.Code.View
                     m_rocketMovement = new TouchMovement(MainCamera);
                 }
                 else
-                if (type == GameTaxonomy.INPUT_TYPE.BUTTONS)
+                if (type == GameTaxonomy.INPUT_TYPE.ARROWS_PHONE)
                 {                    
                     BoostButtonLeft.SetActive(true);
                     LeftButton.SetActive(true);

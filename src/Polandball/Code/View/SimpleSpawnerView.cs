@@ -48,7 +48,7 @@ namespace Polandball.Code.View
         // Update is called once per frame
         private void Update()
         {
-            if (ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.PLAY)
+            if (ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.PLAYING)
                 for (int cloudIndex = 0; cloudIndex < m_instantiatedClouds.Count; cloudIndex ++)
                 {
                     GameObject cloud = m_instantiatedClouds[cloudIndex];

@@ -54,7 +54,7 @@ namespace Polandball.Code.View
         {
             // In any other mode the background stays where it was last placed and the texture
             // stops scrolling.
-            if (ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.PLAY || 
+            if (ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.PLAYING || 
                 ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.WAIT_BEFORE_PLAY)
             {
                 transform.position = ManagerController.Instance.GetTerrainController().PlaneFollow(player.transform.position, transform.position, ChaseSpeed, ZoomZ, transform.position);    //Change the position of the background above the player according to the screen

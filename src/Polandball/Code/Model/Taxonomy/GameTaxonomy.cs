@@ -44,12 +44,22 @@ namespace Polandball.Code.Model.Taxonomy {
             BURGER,
             MOON,
             MAGNET,
+            BIRD,
+            PLANE_SMALL_FIGHTER_R,
+            PLANE_LIGHT_FIGHTER,
+            PLANE_DC_2,
+            DRAGON,
+            GUARDIAN_OF_HEAVEN,
+            DERPY_HOOVES,
 
             /// <summary>
-            /// This is a count sentinel, not an actor. It equals 37, the number of entries from
-            /// BELGIUM to MAGNET, so new actors must go above it.
+            /// This is a count sentinel, not an actor. It equals 44, the number of entries from
+            /// BELGIUM to DERPY_HOOVES, so new actors must go above it.
             /// </summary>
-            NUM_TOTAL_ACTORS
+            NUM_TOTAL_ACTORS,
+
+            // the end of the country balls, BELGIUM to USA_2
+            ACTOR_NPC_COUNT = USA_2 + 1
        };
 
 
@@ -68,7 +78,8 @@ namespace Polandball.Code.Model.Taxonomy {
         {
             NONE = -1,
             BUTTON_BACK,
-            DIE_NORMAL
+            DIE_NORMAL,
+            COMPLETED
         };
 
         public enum INPUT_TYPE

@@ -29,9 +29,9 @@ namespace Polandball.Code.View.RocketMovement
 
             switch (upType)
             {
-                case GameTaxonomy.UP_TYPE.HORIZONTAL_FIXED:
+                case GameTaxonomy.UP_TYPE.AXIS_UP:
                     break;
-                case GameTaxonomy.UP_TYPE.ROCKET_ROTATED:
+                case GameTaxonomy.UP_TYPE.PLAYER_UP:
                     upVector = playerTransform.up;
                     break;
             }

@@ -40,8 +40,8 @@ namespace Polandball.Code.View.RocketMovement
         public float GetAxis(Transform playerTransform, bool isBreak, bool isBoost, GameTaxonomy.UP_TYPE upType, Text DebugText)
         {
             Vector3 upVector = Vector3.up;
-            // UP_VECTOR_2 steers relative to the rocket's own heading; otherwise world up is used.
-            if (upType == GameTaxonomy.UP_TYPE.UP_VECTOR_2) upVector = playerTransform.up;
+            // PLAYER_UP steers relative to the rocket's own heading; otherwise world up is used.
+            if (upType == GameTaxonomy.UP_TYPE.PLAYER_UP) upVector = playerTransform.up;
 
             int fingerCount = 0;
             // Ended and canceled touches still appear in Input.touches for that frame, so only

@@ -39,7 +39,7 @@ namespace Polandball.Code.View.UI
         {
             // readyToLoad turns true on the first frame in GAME mode and goes back to false on
             // disable.
-            if (!readyToLoad && ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.GAME)
+            if (!readyToLoad && ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.PLAYING)
             {
                 readyToLoad = true;
             }

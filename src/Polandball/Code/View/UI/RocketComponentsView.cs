@@ -115,7 +115,7 @@ namespace Polandball.Code.View.UI
         void BeforeEndGameView_OnBeforeGameEvent(GameTaxonomy.BEFORE_END_TYPE type)
         {
             // Pausing first stops RocketEventsUIView from animating its labels, because that view
-            // only updates while the mode is MOVING.
+            // only updates while the mode is PLAYING.
             Controller.ManagerController.Instance.PlayerMode = GameTaxonomy.PLAYER_MODE.PAUSED;
             ComputeInitialExplosionRandomValues();
             // Update ends the explosion once Time.time passes this value by m_explosionDuration.
@@ -133,9 +133,9 @@ namespace Polandball.Code.View.UI
         void Update()
         {
             // Nothing here resets m_isReady, so this branch loads the parts only on the first
-            // frame spent in WAIT_BEFORE_PLAY or MOVING. Later reloads come from the end-game
+            // frame spent in WAIT_BEFORE_PLAY or PLAYING. Later reloads come from the end-game
             // handler.
-            if (Controller.ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.WAIT_BEFORE_PLAY || Controller.ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.MOVING)
+            if (Controller.ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.WAIT_BEFORE_PLAY || Controller.ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.PLAYING)
             {
                 if (!m_isReady)
                 {
