@@ -38,7 +38,9 @@ namespace UnityEngine.Events
 		}
 		internal override UnityEventBase CloneWith(Func<object, object> remap)
 		{
-			return new UnityEvent { listeners = Rebind(listeners, remap) };
+			var copy = (UnityEvent)MemberwiseClone();
+			copy.listeners = Rebind(listeners, remap);
+			return copy;
 		}
 	}
 

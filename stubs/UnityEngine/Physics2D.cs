@@ -115,7 +115,8 @@ namespace UnityEngine
 			Tell(a, msg, trigger ? (object)b : new Collision2D(b));
 			Tell(b, msg, trigger ? (object)a : new Collision2D(a));
 		}
-		// To the collider's object and the body's object (when it is another one).
+		// To the collider's object and the body's object (when it is another one); disabled
+		// scripts hear it too, as in Unity.
 		static void Tell(Collider2D self, string msg, object arg)
 		{
 			if (!self || !self.gameObject.activeInHierarchy)
@@ -132,7 +133,7 @@ namespace UnityEngine
 			{
 				foreach (Component c in g.components.ToArray())
 				{
-					if (c is MonoBehaviour m && m.enabled)
+					if (c is MonoBehaviour m)
 					{
 						World.Send(m, msg, arg);
 					}

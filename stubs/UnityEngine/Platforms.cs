@@ -40,13 +40,7 @@ namespace UnityEngine.Advertisements
 
 namespace UnityEngine.SocialPlatforms
 {
-	public interface ILocalUser
-	{
-		bool authenticated { get; }
-		void Authenticate(Action<bool> callback);
-	}
-
-	internal class LocalUser : ILocalUser
+	public class LocalUser
 	{
 		public bool authenticated { get { return false; } }
 		public void Authenticate(Action<bool> callback)
@@ -61,7 +55,7 @@ namespace UnityEngine
 {
 	public static class Social
 	{
-		public static SocialPlatforms.ILocalUser localUser { get; } = new SocialPlatforms.LocalUser();
+		public static SocialPlatforms.LocalUser localUser { get; } = new SocialPlatforms.LocalUser();
 		public static void ShowLeaderboardUI() { Debug.Log("[Social] leaderboard"); }
 		public static void ReportScore(long score, string board, Action<bool> callback)
 		{

@@ -407,7 +407,7 @@ namespace Polandball.Code.Controller
 
 		internal void ResetTime()
 		{
-
+			m_spawnStartTime = Time.time;
 		}
 
 		public int GetActorCount(Polandball.Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE actorType)
