@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using Polandball.Code.Model.Taxonomy;
 using Polandball.Code.Model;
 using Polandball.Code.View;
-using Polandball.Code.Model.States;
 using Polandball.Code.Controller;
 
 /// <summary>

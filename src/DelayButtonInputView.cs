@@ -1,5 +1,4 @@
 using UnityEngine;
-using Common.Patterns.Observer;
 using UnityEngine.UI;
 using Polandball.Code.Controller;
 using Polandball.Code.Model.Taxonomy;

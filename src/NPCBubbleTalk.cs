@@ -1,9 +1,7 @@
-using Common.Patterns.Observer;
 using Polandball.Code.Controller;
 using Polandball.Code.Model.Taxonomy;
 using UnityEngine;
 using Assets.Code.Controller;
-using TinyRPG.Code.Model.Taxonomy;
 
 /// <summary>
 /// Only stores serialized dialogue data and requires an AudioSource; Start and Update are empty.

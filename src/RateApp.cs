@@ -1,6 +1,5 @@
 using UnityEngine;
 using Polandball.Code.Model.Taxonomy;
-using Polandball.Code.Constants;
 using Polandball.Code.Controller;
 using Polandball.Code.View;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Polandball.Code.Constants;
 using Polandball.Code.Controller;
 using Polandball.Code.Model.Taxonomy;
 

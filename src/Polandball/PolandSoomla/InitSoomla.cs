@@ -1,5 +1,4 @@
 using UnityEngine;
-using Soomla; 
 
 namespace PolandBall.PolandSoomla
 {

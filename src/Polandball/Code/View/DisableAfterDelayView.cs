@@ -1,6 +1,5 @@
 using UnityEngine;
 using Polandball.Code.Controller;
-using UI.Code.View;
 using Polandball.Code.Model.Taxonomy;
 
 namespace Polandball.Code.View

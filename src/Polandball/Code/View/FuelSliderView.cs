@@ -1,7 +1,6 @@
 using UnityEngine;
 using Polandball.Code.Controller;
 using UnityEngine.UI;
-using Common.Patterns.Observer;
 
 namespace Polandball.Code.View
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Polandball.Code.Constants;
 using Polandball.Code.Controller;
 using Polandball.Code.Model.Taxonomy;
 

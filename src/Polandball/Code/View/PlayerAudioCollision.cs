@@ -1,9 +1,6 @@
 using UnityEngine;
-using Polandball.Code.Model.Taxonomy.Base;
-using Polandball.Code.Constants;
 using Polandball.Code.Controller;
 using Polandball.Code.Model.Taxonomy;
-using Polandball.Code.Tools;
 
 namespace Polandball.Code.View
 {	

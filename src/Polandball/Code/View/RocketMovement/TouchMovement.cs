@@ -1,7 +1,5 @@
 using UnityEngine;
 using Polandball.Code.Controller;
-using Polandball.Code.Model.Utils;
-using Polandball.Code.Controller.Utils;
 using Polandball.Code.Model.Taxonomy;
 
 using UnityEngine.EventSystems;

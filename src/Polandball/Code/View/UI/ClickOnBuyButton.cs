@@ -1,10 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Polandball.Code.Model.Taxonomy;
-using Polandball.Code.Fabric;
 using Polandball.Code.Model;
 using Polandball.Code.Controller;
-using Polandball.Code.Model.Utility;
 
 namespace Polandball.Code.View.UI
 {

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Polandball.Code.Fabric;
-using Polandball.Code.Model.Utility;
 using Polandball.Code.Controller;
 using Polandball.Code.Model.Taxonomy;
 using Polandball.Code.Model;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Polandball.Code.Model.Utility;
 using Polandball.Code.Controller;
 
 namespace Polandball.Code.View.UI

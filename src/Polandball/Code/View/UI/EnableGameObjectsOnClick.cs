@@ -6,7 +6,6 @@ using Polandball.Code.Controller;
 using Polandball.Code.Model.Taxonomy;
 using UnityEngine.Advertisements;
 using Polandball.Code.View;
-using Polandball.Code.Model.Database;
 
 namespace Polandball.Code.View.UI
 {

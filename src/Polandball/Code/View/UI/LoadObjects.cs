@@ -1,5 +1,4 @@
 using Polandball.Code.Controller;
-using Polandball.Code.Model.Database;
 using Polandball.Code.Model.Taxonomy;
 using Polandball.Code.View;
 using UnityEngine;

@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using Polandball.Code.Model.Database;
 
 namespace Polandball.Code.View.UI
 {
