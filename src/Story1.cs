@@ -26,7 +26,7 @@ public class Story1 : MonoBehaviour
     {
         if (start_story)
         {
-            if (polandY < polandY + 3f)
+            if (polandY < 3f)
             {
                 poland.transform.position = new Vector3(poland.transform.position.x, polandY, 0);
                 // The step is per frame, not per second, so the rise speed depends on frame rate.

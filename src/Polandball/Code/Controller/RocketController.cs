@@ -295,7 +295,7 @@ namespace Polandball.Code.Controller
 
 		/// <summary>
 		/// Ends the round once. With saveRound its money, turn, kilometres and best distance are
-		/// saved; the back button ends it without. The rocket goes back to its start.
+		/// saved; the back button ends it without.
 		/// </summary>
 		public void EndGame(bool saveRound, GameTaxonomy.ENDGAME type)
 		{
@@ -319,6 +319,8 @@ namespace Polandball.Code.Controller
 					m_UpdateController.UpdateStatus(GameTaxonomy.PLAYER_STATUS.BESTDISTANCE, m_RoundHeight);
 			}
 			m_RoundMoney = 0;
+			// the rocket is back at its start with full health
+			m_Model.CurrentHealth = GetInitialHealth();
 			ResetRocket();
 
 			if (EndGameEvent != null)

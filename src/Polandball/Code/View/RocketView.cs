@@ -417,7 +417,6 @@ namespace Polandball.Code.View
                     // and set again after the 2-second wait.
                     StartCoroutine(UpdateDistanceBar());
                 }
-                m_triggerPush = false;
                 m_rocketController.UpdateFuelConsumption(m_Brake, m_useBoosters);
 
                 m_rocketController.UpdateMagnet(magnetParticle, particleSystemMagnet);
