@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (not Unity's code): a plain 2D physics step.
 // Bodies move by Euler steps; circles and axis-aligned boxes (scaled by the lossy scale) that
 // overlap send OnCollisionEnter2D/Exit2D, or OnTriggerEnter2D/Exit2D when either is a trigger.
-// Solid contacts push dynamic bodies apart and stop their motion into each other.
+// Solid contacts push dynamic bodies apart and stop their motion into each other; a contact lasts
+// while the shapes stay within defaultContactOffset of each other (a body resting on another).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,6 +18,7 @@ namespace UnityEngine
 	public static class Physics2D
 	{
 		public static Vector2 gravity = new Vector2(0f, -9.81f);
+		public static float defaultContactOffset = 0.01f;
 		static readonly Dictionary<(Collider2D, Collider2D), bool> touching = new Dictionary<(Collider2D, Collider2D), bool>();
 
 		internal static void Reset()
@@ -53,7 +55,8 @@ namespace UnityEngine
 				for (int j = i + 1; j < shapes.Count; j++)
 				{
 					Shape a = shapes[i], b = shapes[j];
-					if ((a.body == null && b.body == null) || (a.body != null && a.body == b.body) || !Overlap(a, b, out Vector2 normal, out float depth))
+					float skin = touching.ContainsKey((a.c, b.c)) ? defaultContactOffset : 0f;
+					if ((a.body == null && b.body == null) || (a.body != null && a.body == b.body) || !Overlap(a, b, skin, out Vector2 normal, out float depth))
 					{
 						continue;
 					}
@@ -63,7 +66,7 @@ namespace UnityEngine
 						continue;
 					}
 					now[(a.c, b.c)] = trigger;
-					if (!trigger)
+					if (!trigger && depth > 0f)
 					{
 						Separate(a.body, b.body, normal, depth);
 					}
@@ -141,8 +144,8 @@ namespace UnityEngine
 			}
 		}
 
-		// Overlap of two shapes; normal points from a to b.
-		static bool Overlap(Shape a, Shape b, out Vector2 normal, out float depth)
+		// Overlap of two shapes (or a gap under skin); normal points from a to b.
+		static bool Overlap(Shape a, Shape b, float skin, out Vector2 normal, out float depth)
 		{
 			normal = Vector2.zero;
 			depth = 0f;
@@ -150,7 +153,7 @@ namespace UnityEngine
 			float ra = a.radius, rb = b.radius;
 			Vector2 d = cb - ca;
 			// Bounding boxes apart: no contact.
-			if (Mathf.Abs(d.x) > Mathf.Max(ha.x, ra) + Mathf.Max(hb.x, rb) || Mathf.Abs(d.y) > Mathf.Max(ha.y, ra) + Mathf.Max(hb.y, rb))
+			if (Mathf.Abs(d.x) > Mathf.Max(ha.x, ra) + Mathf.Max(hb.x, rb) + skin || Mathf.Abs(d.y) > Mathf.Max(ha.y, ra) + Mathf.Max(hb.y, rb) + skin)
 			{
 				return false;
 			}
@@ -159,12 +162,12 @@ namespace UnityEngine
 				float dist = d.magnitude;
 				depth = ra + rb - dist;
 				normal = dist > 1e-6f ? d / dist : new Vector2(0f, 1f);
-				return depth > 0f;
+				return depth > -skin;
 			}
 			if (ra == 0f && rb == 0f)
 			{
 				float ox = ha.x + hb.x - Mathf.Abs(d.x), oy = ha.y + hb.y - Mathf.Abs(d.y);
-				if (ox <= 0f || oy <= 0f)
+				if (ox <= -skin || oy <= -skin)
 				{
 					return false;
 				}
@@ -180,7 +183,7 @@ namespace UnityEngine
 			Vector2 closest = new Vector2(Mathf.Clamp(rel.x, -bh.x, bh.x), Mathf.Clamp(rel.y, -bh.y, bh.y));
 			Vector2 gap = rel - closest;
 			float len = gap.magnitude;
-			if (len >= r)
+			if (len >= r + skin)
 			{
 				return false;
 			}
