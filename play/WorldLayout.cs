@@ -15,7 +15,7 @@ namespace Polandball.Play
 	{
 		// the rocket's part slots (RocketComponentsView) and effects (RocketView)
 		static readonly string[] SLOTS = { "Helmet", "Fuselage", "Wings", "FuelContainer", "Boosters", "Engine" };
-		static readonly string[] FX = { "HitFx", "FuelFx", "HealthFx", "FireEngineFx", "MagnetFx", "BoostCountryFx", "BoostCountryFx2", "SmokeTrail", "BoosterFx1", "BoosterFx2", "ExplosionFx" };
+		static readonly string[] FX = { "HitFx", "FuelFx", "HealthFx", "FireEngineFx", "MagnetFx", "BoostCountryFx", "BoostCountryFx2", "SmokeTrail", "ExplosionFx" };
 		static readonly string[] AUDIO = { "AudioMusic", "AudioSFX", "AudioRocketEngine", "AudioVoice", "AudioCrash", "AudioBooster", "AudioBrake", "AudioUI" };
 		// the order Unity wakes the roots in: the manager first, since every other Awake uses
 		// ManagerController.Instance; CanvasPlaying, the finish ball and the templates stay inactive
@@ -41,6 +41,7 @@ namespace Polandball.Play
 			WorldScripts();
 			Templates();
 			TutorialPrefab();
+			BoostersPrefab();
 			ApplyFields();
 			foreach (string root in ACTIVATION)
 			{
@@ -158,7 +159,6 @@ namespace Polandball.Play
 				Helmet = O("Helmet"), Fuselage = O("Fuselage"), Wings = O("Wings"), Fuel_Container = O("FuelContainer"), Boosters = O("Boosters"),
 				Engine = O("Engine"), ExplosionParticleSystem = O("ExplosionFx"), Parachute = O("Parachute")
 			});
-			Add<BoosterFxActivation>(rocket, new { boosterFx1 = O("BoosterFx1"), boosterFx2 = O("BoosterFx2") });
 			Add<RocketView>(rocket, new
 			{
 				MainCamera = cam, MoneyText = O("MoneyText"), DistanceText = O("DistanceText"), HealthBarSlider = O("HealthBar"), HealthBarFill = O("HealthFill"),
@@ -310,6 +310,24 @@ namespace Polandball.Play
 			GameObject fx = Obj(name, parent, false);
 			Add<ParticleSystem>(fx);
 			return fx;
+		}
+
+		// The boosters part RocketComponentsView loads for every booster model: its two effects and
+		// the BoosterFxActivation that drives them; registered outside the scene.
+		void BoostersPrefab()
+		{
+			m_asset = true;
+			GameObject root = Obj("BoostersPart");
+			GameObject fx1 = Obj("BoosterFx1", root, false), fx2 = Obj("BoosterFx2", root, false);
+			Add<ParticleSystem>(fx1);
+			Add<ParticleSystem>(fx2);
+			Add<BoosterFxActivation>(root, new { boosterFx1 = fx1, boosterFx2 = fx2 });
+			for (int k = 1; k <= 9; k++)
+			{
+				Resources.Register("Prefabs/Rocket/Boosters/root" + k, root);
+			}
+			root.SetActive(true);
+			m_asset = false;
 		}
 	}
 }

@@ -289,13 +289,15 @@ namespace Polandball.Code.Controller
 
 			m_BeforeEndDone = true;
 			m_RoundHeight = GetPositionY();
+			// the flight is over, so the turn counts from here
+			CountTurn();
 			if (OnBeforeGameEvent != null)
 				OnBeforeGameEvent(type);
 		}
 
 		/// <summary>
-		/// Ends the round once. With saveRound its money, turn, kilometres and best distance are
-		/// saved; the back button ends it without.
+		/// Ends the round once. With saveRound its money, kilometres and best distance are saved,
+		/// and its turn if BeforeEndGame has not counted it; the back button ends it without.
 		/// </summary>
 		public void EndGame(bool saveRound, GameTaxonomy.ENDGAME type)
 		{
@@ -303,14 +305,15 @@ namespace Polandball.Code.Controller
 				return;
 
 			m_RoundActive = false;
-			if (!m_BeforeEndDone)
-				m_RoundHeight = GetPositionY();
-
 			if (saveRound)
 			{
+				if (!m_BeforeEndDone)
+				{
+					m_RoundHeight = GetPositionY();
+					CountTurn();
+				}
 				m_LastRound = (int)(m_RoundMoney * m_Model.AttributesModel().MoneyAttributesPercentage / 100f);
 				SaveMoney(m_Model.TotalMoney + m_LastRound);
-				m_UpdateController.UpdateStatus(GameTaxonomy.PLAYER_STATUS.TURN, m_UpdateController.GetTurnNumber() + 1);
 
 				int km = (int)(Mathf.Max(m_RoundHeight, 0) * m_MoonDistance / m_BarMaxValue);
 				if (km > m_UpdateController.GetKMNumber())
@@ -325,6 +328,11 @@ namespace Polandball.Code.Controller
 
 			if (EndGameEvent != null)
 				EndGameEvent(type);
+		}
+
+		private void CountTurn()
+		{
+			m_UpdateController.UpdateStatus(GameTaxonomy.PLAYER_STATUS.TURN, m_UpdateController.GetTurnNumber() + 1);
 		}
 
 		private void ResetRocket()
