@@ -342,7 +342,7 @@ namespace Polandball.Play
 
 			Add<Tutorial_Load>("TutorialBackground", new { ObjectsToActivate_MainMenu = Os("MainMenuPrimaryPanel PolandBall STUFF") });
 			Add<Story1>("StoryPanel", new { poland = O("StoryImage"), Text = O("StoryText") });
-			Click("StorySkip", Add<DisableAfterDelayView>("StoryPanel", new { Delay = 5f, audioMusic = O("AudioMusic") }).ForceDisable);
+			Click("StorySkip", Add<DisableAfterDelayView>("StoryPanel", new { Delay = 30f, audioMusic = O("AudioMusic") }).ForceDisable);
 		}
 
 		// The finish panels (mobile and desktop): the round ends, the end movie plays, the ball sits on top.

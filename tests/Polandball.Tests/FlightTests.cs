@@ -65,7 +65,10 @@ namespace Polandball.Tests
 		{
 			Start();
 			Launch();
+			// the booster part's effects follow the boost in every round
+			Do("click BackButton", "click BackYes", "frames 2", "click PlayButton", "frames 30");
 			Do("key W down", "frames 50");
+			Assert.NotNull(m_scene.Find("BoosterFx1"));
 			Assert.True(float.Parse(Shown("camera:").Split("fov ")[1]) > 40);
 			Do("frames 100");
 			float boosted = Rocket.GetPositionY();
