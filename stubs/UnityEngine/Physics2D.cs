@@ -87,27 +87,35 @@ namespace UnityEngine
 			}
 		}
 
-		// Moves dynamic bodies apart along the normal (from a to b) and stops their closing speed.
+		// Pushes the shapes apart (the normal points from a to b) and stops their approach, as a
+		// plastic impact that keeps momentum: the lighter body gives way more.
 		static void Separate(Rigidbody2D ra, Rigidbody2D rb, Vector2 normal, float depth)
 		{
 			bool ma = ra != null && !ra.isKinematic, mb = rb != null && !rb.isKinematic;
-			float wa = ma ? (mb ? rb.mass / (ra.mass + rb.mass) : 1f) : 0f, wb = mb ? 1f - wa : 0f;
+			if (!ma && !mb)
+			{
+				return;
+			}
+			float ia = ma ? 1f / ra.mass : 0f, ib = mb ? 1f / rb.mass : 0f;
+			float wa = ia / (ia + ib), wb = ib / (ia + ib);
+			float approach = Vector2.Dot((ma ? ra.velocity : Vector2.zero) - (mb ? rb.velocity : Vector2.zero), normal);
 			if (ma)
 			{
 				ra.position -= normal * depth * wa;
-				float v = Vector2.Dot(ra.velocity, normal);
-				if (v > 0f)
-				{
-					ra.velocity -= normal * v;
-				}
 			}
 			if (mb)
 			{
 				rb.position += normal * depth * wb;
-				float v = Vector2.Dot(rb.velocity, normal);
-				if (v < 0f)
+			}
+			if (approach > 0f)
+			{
+				if (ma)
 				{
-					rb.velocity -= normal * v;
+					ra.velocity -= normal * approach * wa;
+				}
+				if (mb)
+				{
+					rb.velocity += normal * approach * wb;
 				}
 			}
 		}
