@@ -15,7 +15,7 @@ namespace Polandball.Play
 {
 	public partial class Scene
 	{
-		const string COMMANDS = "frames N, click NAME, down NAME, up NAME, key KEY down|up, mouse X Y down|up, touch X Y, untouch, tilt X, show, quit";
+		const string COMMANDS = "frames N, click NAME, down NAME, up NAME, slide NAME V, key KEY down|up, mouse X Y down|up, touch X Y, untouch, tilt X, show, quit";
 		static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 		readonly bool m_mobile;
 
@@ -32,8 +32,6 @@ namespace Polandball.Play
 			var scene = new Scene(platform);
 			Screen.width = scene.m_mobile ? 720 : 1280;
 			Screen.height = scene.m_mobile ? 1280 : 720;
-			// a new start clears the scripts' static state, as a new process does
-			typeof(LoadUpgradesPanel).GetField("m_setActive", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 			SceneManager.sceneLoader = name => scene.Load();
 			scene.Load();
 			// frame 1: LoadObjects loads the save and sets MENU; frame 2: the menu fills in
@@ -95,6 +93,14 @@ namespace Polandball.Play
 				case "down" when n == 2:
 				case "up" when n == 2:
 					return Press(p[1], cmd);
+				case "slide" when n == 3:
+					Slider slider = UnityEngine.Object.FindObjectsOfType(typeof(Slider)).Cast<Slider>().FirstOrDefault(x => x.name == p[1]);
+					if (slider == null)
+					{
+						return "error: no active slider " + p[1] + "\n";
+					}
+					slider.value = float.Parse(p[2], Inv);
+					return "";
 				case "key" when n == 3 && (p[2] == "down" || p[2] == "up"):
 					if (!Enum.TryParse(p[1], true, out KeyCode key) || !Enum.IsDefined(key))
 					{
@@ -133,7 +139,7 @@ namespace Polandball.Play
 			}
 			if (s is Slider)
 			{
-				return "error: " + name + " is a slider\n";
+				return "error: " + name + " is a slider (use slide)\n";
 			}
 			if (!s.interactable)
 			{

@@ -68,7 +68,8 @@ namespace Polandball.Play
 			PauseButtonView pauseView = Add<PauseButtonView>(pause, new { PauseText = O("PauseText") });
 			Hold(pause, pauseView.OnClick, pauseView.OnClickUp);
 
-			Obj("BackButton", canvas);
+			// the back button presses the pause view too, so the question waits with the flight stopped
+			Hold(Obj("BackButton", canvas), pauseView.OnClick, pauseView.OnClickUp);
 			GameObject back = Obj("PanelBackToMenu", canvas, false);
 			Opens("BackButton", "PanelBackToMenu");
 			Label("BackQuestion", back, "Back to the menu?");

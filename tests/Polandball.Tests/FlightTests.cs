@@ -74,9 +74,13 @@ namespace Polandball.Tests
 			float boosted = Rocket.GetPositionY();
 
 			Start();
-			Launch();
-			Do("key S down", "frames 150");
+			Do("click ContinueButton", "click PlayButton", "frames 150");
+			string fuel = Shown("fuel:");
+			Do("key S down", "frames 40");
 			Assert.True(Rocket.GetPositionY() < boosted);
+			// the brake burns no fuel
+			Assert.Equal(GameTaxonomy.PLAYER_MODE.PLAYING, Mode);
+			Assert.Equal(fuel, Shown("fuel:"));
 		}
 
 		[Fact]

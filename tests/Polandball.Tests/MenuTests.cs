@@ -50,8 +50,9 @@ namespace Polandball.Tests
 			Assert.Equal("", Shown("text EngineModel2/Text:"));
 			Do("click EngineModel1");
 			Assert.Equal("Price:600", Shown("text PriceText:"));
-			Do("click BuyButton");
+			Assert.Contains("on AudioUI", Do("click BuyButton"));
 			Assert.Equal("400", Shown("money:"));
+			Assert.Equal("400", Shown("text UpgradesMoneyText:"));
 			Assert.Equal("Thrust:3400", Shown("text ThrustText:"));
 			Assert.Equal(GameTaxonomy.UPGRADE_MODELS.ENGINE_TRABANT, ManagerController.Instance.GetUpgradeController().LoadedItem(GameTaxonomy.PLAYER_ITEMS.ENGINE));
 
@@ -77,6 +78,7 @@ namespace Polandball.Tests
 			Do("click BuyAttributeButton", "frames 2");
 			Assert.Equal("Thrust 1 / 4", Shown("text AttributeNameText:"));
 			Assert.Equal("800", Shown("money:"));
+			Assert.Equal("800", Shown("text AttributeMoneyText:"));
 			Assert.Equal("Thrust:3417", Shown("text ThrustText:"));
 		}
 
@@ -90,7 +92,7 @@ namespace Polandball.Tests
 			Assert.False(m_scene.Find("AudioMusic").GetComponent<AudioSource>().isPlaying);
 
 			Start();
-			Do("click SettingsButton", "frames 2");
+			Assert.DoesNotContain("on AudioUI", Do("click SettingsButton", "frames 2"));
 			Assert.Equal("Music: Off", Shown("text MusicButtonText:"));
 			Assert.Equal("RADAR: Off", Shown("text RadarButtonText:"));
 			Assert.Equal(0, ManagerController.Instance.GetSettingsController().GetGraphicsDetails());
@@ -108,9 +110,17 @@ namespace Polandball.Tests
 			Do("key P down", "frames 1", "key P up", "frames 1");
 			Assert.Equal(GameTaxonomy.PLAYER_MODE.PLAYING, Mode);
 
+			// the back button pauses until it is answered, in every round
+			Do("click BackButton", "frames 1", "click BackNo", "frames 1");
+			Assert.Equal(GameTaxonomy.PLAYER_MODE.PLAYING, Mode);
 			Do("click BackButton", "frames 1", "click BackYes", "frames 2");
 			Assert.Equal(GameTaxonomy.PLAYER_MODE.MENU, Mode);
 			Assert.Equal(0, ManagerController.Instance.GetUpgradeController().GetTurnNumber());
+			Do("click PlayButton", "frames 30", "click BackButton");
+			y = Rocket.GetPositionY();
+			Do("frames 20");
+			Assert.Equal(y, Rocket.GetPositionY());
+			Do("click BackYes", "frames 2");
 
 			OpenShop("EngineTab");
 			Do("key Escape down", "frames 1", "key Escape up", "frames 1");
@@ -144,6 +154,9 @@ namespace Polandball.Tests
 			int money = ManagerController.Instance.GetTotalMoney();
 			Do("click WatchAdButton", "frames 3");
 			Assert.Equal(money + Rocket.GetLastRound(), ManagerController.Instance.GetTotalMoney());
+			// a round ended with the back button saved no coins to pay again
+			Do("click PlayButton", "frames 30", "click BackButton", "click BackYes", "frames 2");
+			Assert.Equal(0, Rocket.GetLastRound());
 			Assert.Contains("[OpenURL]", Do("click NoAdsBannerButton"));
 		}
 
@@ -191,10 +204,15 @@ namespace Polandball.Tests
 			Start();
 			Do("click NewGameButton");
 			Round();
-			Do("click MenuButton", "click SettingsButton", "click DevButton", "click ResetPrefsButton", "click LoadSceneButton", "frames 3");
+			Do("click ShopButton", "frames 30", "click UpgradesBack", "click MenuButton", "click SettingsButton", "click DevButton", "slide ThrustSlider 42.5", "frames 1");
+			Assert.Equal("42.5", Shown("text ThrustValueText:"));
+			Do("click ResetPrefsButton", "click LoadSceneButton", "frames 3");
 			Assert.Equal(GameTaxonomy.PLAYER_MODE.MENU, Mode);
 			Assert.Equal("1000", Shown("money:"));
 			Assert.Equal(0f, Rocket.GetBestDistance());
+			// the reloaded shop's loading panel hides once its tiles are in
+			Do("click NewGameButton", "click ShopButton", "frames 30");
+			Assert.Null(Shown("slider LoadingSlider"));
 		}
 
 		[Fact]

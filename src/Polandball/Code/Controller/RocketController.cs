@@ -44,10 +44,9 @@ namespace Polandball.Code.Controller
 		public delegate void AdFinishedDelegate();
 		public event AdFinishedDelegate OnAdFinishedEvent;
 
-		// fuel burnt per second, and how much more with boosters or less with the brake
+		// fuel burnt per second, and how much more with boosters; the brake burns none
 		public const float FUEL_CONSUMPTION = 20f;
 		public const float BOOSTER_CONSUMPTION_FACTOR = 2f;
-		public const float BRAKE_CONSUMPTION_FACTOR = 0.5f;
 		public const float MAGNET_DURATION = 10f;
 		public const float INPUT_DELAY = 2f;
 
@@ -79,6 +78,14 @@ namespace Polandball.Code.Controller
 			m_RocketPhysics = new RocketPhysics(model);
 			// the moon is at the top of the distance bar; the model's distance until the bar says so
 			m_BarMaxValue = model.TotalDistance;
+			model.StatusComponent.OnChangeEvent += StatusChanged;
+		}
+
+		// every change of the saved money (a round, an ad, the shop) reaches the money labels
+		private void StatusChanged(GameTaxonomy.PLAYER_STATUS status, int value)
+		{
+			if (status == GameTaxonomy.PLAYER_STATUS.MONEY && OnTotalMoneyEvent != null)
+				OnTotalMoneyEvent(value);
 		}
 
 		public void SetRigidBody(Rigidbody2D rigidBody, Transform resetTransform)
@@ -159,7 +166,7 @@ namespace Polandball.Code.Controller
 			if (useBoosters)
 				consumption *= BOOSTER_CONSUMPTION_FACTOR;
 			else if (brake)
-				consumption *= BRAKE_CONSUMPTION_FACTOR;
+				consumption = 0;
 
 			m_Model.CurrentFuel -= consumption;
 			RaiseFuel();
@@ -202,8 +209,6 @@ namespace Polandball.Code.Controller
 		private void SaveMoney(int total)
 		{
 			m_UpdateController.UpdateStatus(GameTaxonomy.PLAYER_STATUS.MONEY, total);
-			if (OnTotalMoneyEvent != null)
-				OnTotalMoneyEvent(m_Model.TotalMoney);
 		}
 
 		/************************************ checkpoints and distance ************************************/
@@ -305,6 +310,7 @@ namespace Polandball.Code.Controller
 				return;
 
 			m_RoundActive = false;
+			m_LastRound = 0;
 			if (saveRound)
 			{
 				if (!m_BeforeEndDone)

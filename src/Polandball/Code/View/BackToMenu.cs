@@ -31,8 +31,9 @@ namespace Polandball.Code.View
         public void Click()
         {
             // Time scale goes back to 1 before the game ends, so ending while paused does not
-            // leave time stopped.
+            // leave time stopped; the pause view is released, as ClickNo does, for the next round.
             Time.timeScale = 1.0f;
+            PauseButtonScript.ChangeSprite();
             ManagerController.Instance.GetRocketController().EndGame(false, GameTaxonomy.ENDGAME.BUTTON_BACK);
         }
 

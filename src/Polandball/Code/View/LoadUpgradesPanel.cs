@@ -11,8 +11,6 @@ namespace Polandball.Code.View
 		void Start () 
 		{
 		
-			// The flag is static, so only the first instance ever subscribes, even if the panel is
-			// created again.
 			if(!m_setActive)
 			{
 				m_setActive = true;
@@ -41,7 +39,7 @@ namespace Polandball.Code.View
 		{
 		
 		}
-		static bool m_setActive = false;
+		bool m_setActive = false;
 
 	}
 }
