@@ -28,8 +28,7 @@ namespace Polandball.Play
 			Console.SetOut(TextWriter.Null);
 			Console.SetError(TextWriter.Null);
 			Scene scene = Scene.Build(platform);
-			output.WriteLine("Polandball on " + platform + ". Commands: frames N, click NAME, down NAME, up NAME, key KEY down|up, "
-				+ "mouse X Y down|up, touch X Y, untouch, tilt X, show, quit");
+			output.WriteLine("Polandball on " + platform + ". Commands: " + Scene.COMMANDS);
 			bool echo = Console.IsInputRedirected;
 			string line;
 			while ((line = Console.In.ReadLine()) != null && line.Trim() != "quit")

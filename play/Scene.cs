@@ -15,7 +15,7 @@ namespace Polandball.Play
 {
 	public partial class Scene
 	{
-		const string COMMANDS = "frames N, click NAME, down NAME, up NAME, slide NAME V, key KEY down|up, mouse X Y down|up, touch X Y, untouch, tilt X, show, quit";
+		public const string COMMANDS = "frames N, click NAME, down NAME, up NAME, slide NAME V, key KEY down|up, mouse X Y down|up, touch X Y, untouch, tilt X, show, quit";
 		static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 		readonly bool m_mobile;
 
