@@ -9,7 +9,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Polandball.Code.Controller;
 using Polandball.Code.Model;
-using Polandball.Code.View;
 
 namespace Polandball.Play
 {

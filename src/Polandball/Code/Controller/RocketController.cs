@@ -201,14 +201,9 @@ namespace Polandball.Code.Controller
 		// a finished ad pays the last round's money once more
 		public void WinMoneyFromAds()
 		{
-			SaveMoney(m_Model.TotalMoney + m_LastRound);
+			m_UpdateController.UpdateStatus(GameTaxonomy.PLAYER_STATUS.MONEY, m_Model.TotalMoney + m_LastRound);
 			if (OnAdFinishedEvent != null)
 				OnAdFinishedEvent();
-		}
-
-		private void SaveMoney(int total)
-		{
-			m_UpdateController.UpdateStatus(GameTaxonomy.PLAYER_STATUS.MONEY, total);
 		}
 
 		/************************************ checkpoints and distance ************************************/
@@ -319,7 +314,7 @@ namespace Polandball.Code.Controller
 					CountTurn();
 				}
 				m_LastRound = (int)(m_RoundMoney * m_Model.AttributesModel().MoneyAttributesPercentage / 100f);
-				SaveMoney(m_Model.TotalMoney + m_LastRound);
+				m_UpdateController.UpdateStatus(GameTaxonomy.PLAYER_STATUS.MONEY, m_Model.TotalMoney + m_LastRound);
 
 				int km = (int)(Mathf.Max(m_RoundHeight, 0) * m_MoonDistance / m_BarMaxValue);
 				if (km > m_UpdateController.GetKMNumber())

@@ -4,8 +4,8 @@ namespace Polandball.Code.Model.Driver
 {
 	/// <summary>
 	/// Moves the rocket's Rigidbody2D each physics step from the model's forces: engine thrust
-	/// along the rocket's up while there is fuel and no brake, boosters, weight and air drag; the axis turns it
-	/// by the handling. The forces of the last step stay in the model.
+	/// along the rocket's up while there is fuel and no brake, boosters, weight and air drag; the
+	/// axis turns it by the handling. The forces of the last step stay in the model.
 	/// </summary>
 	public class RocketPhysics
 	{
