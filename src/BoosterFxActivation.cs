@@ -26,7 +26,7 @@ public class BoosterFxActivation : MonoBehaviour{
 
     void Start()
     {
-        if (ManagerController.Instance.PlayerMode != GameTaxonomy.PLAYER_MODE.MENU || ManagerController.Instance.PlayerMode != GameTaxonomy.PLAYER_MODE.NONE) {
+        if (ManagerController.Instance.PlayerMode != GameTaxonomy.PLAYER_MODE.MENU && ManagerController.Instance.PlayerMode != GameTaxonomy.PLAYER_MODE.NONE) {
             boosterFx1.SetActive(false);
             boosterFx2.SetActive(false);
             particleB1 = boosterFx1.GetComponent<ParticleSystem>();

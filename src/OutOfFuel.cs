@@ -92,6 +92,7 @@ public class OutOfFuel : MonoBehaviour
         {
             m_text.text = "Out of fuel";
             m_text.color = Color.red;
+            m_prevTime = Time.time;
             m_show = true;
             m_show_menu = false;
             gameObject.SetActive(true);

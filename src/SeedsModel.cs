@@ -602,7 +602,7 @@ public class SeedsModel : ISeedsModel
                 PrefabPath_HighRes = "Prefabs/Rocket/Wings/root3",
 		Description="These embroidery models on my wings will help me out"
             },
-            new Polandball.Code.Model.Taxonomy.Upgrade(700, true, GameTaxonomy.UPGRADE_MODELS.WING_W4)
+            new Polandball.Code.Model.Taxonomy.Upgrade(700, false, GameTaxonomy.UPGRADE_MODELS.WING_W4)
             {
                 Properties = new List<UpgradeProperty>() { new UpgradeProperty(GameTaxonomy.UPGRADES_PROPERTIES.HANDLING_UPGRADE_PROPERTY, 0.75f), new UpgradeProperty(GameTaxonomy.UPGRADES_PROPERTIES.WEIGHT_UPGRADE_PROPERTY, 18)  },
                 SpritePath_LowRes = "Textures/Wings/SmallSize/wp4",
@@ -610,7 +610,7 @@ public class SeedsModel : ISeedsModel
                 PrefabPath_HighRes = "Prefabs/Rocket/Wings/root4",
 		Description="Finally something a little bit more aerodynamic"
             },
-            new Polandball.Code.Model.Taxonomy.Upgrade(800, true, GameTaxonomy.UPGRADE_MODELS.WING_W5)
+            new Polandball.Code.Model.Taxonomy.Upgrade(800, false, GameTaxonomy.UPGRADE_MODELS.WING_W5)
             {
                 Properties = new List<UpgradeProperty>() { new UpgradeProperty(GameTaxonomy.UPGRADES_PROPERTIES.HANDLING_UPGRADE_PROPERTY, 0.8f), new UpgradeProperty(GameTaxonomy.UPGRADES_PROPERTIES.WEIGHT_UPGRADE_PROPERTY, 20)  },
                 SpritePath_LowRes = "Textures/Wings/SmallSize/wp5",
@@ -618,7 +618,7 @@ public class SeedsModel : ISeedsModel
                 PrefabPath_HighRes = "Prefabs/Rocket/Wings/root5",
 		Description="Hmm...this looks heavy"
             },
-            new Polandball.Code.Model.Taxonomy.Upgrade(900, true, GameTaxonomy.UPGRADE_MODELS.WING_W6)
+            new Polandball.Code.Model.Taxonomy.Upgrade(900, false, GameTaxonomy.UPGRADE_MODELS.WING_W6)
             {
                 Properties = new List<UpgradeProperty>() { new UpgradeProperty(GameTaxonomy.UPGRADES_PROPERTIES.HANDLING_UPGRADE_PROPERTY, 0.85f), new UpgradeProperty(GameTaxonomy.UPGRADES_PROPERTIES.WEIGHT_UPGRADE_PROPERTY, 22)  },
                 SpritePath_LowRes = "Textures/Wings/SmallSize/wp6",
@@ -626,7 +626,7 @@ public class SeedsModel : ISeedsModel
                 PrefabPath_HighRes = "Prefabs/Rocket/Wings/root6",
 		Description="Oh I remeber these wings from WWII..Let's use them again"
             },
-            new Polandball.Code.Model.Taxonomy.Upgrade(1000, true, GameTaxonomy.UPGRADE_MODELS.WING_W7)
+            new Polandball.Code.Model.Taxonomy.Upgrade(1000, false, GameTaxonomy.UPGRADE_MODELS.WING_W7)
             {
                 Properties = new List<UpgradeProperty>() { new UpgradeProperty(GameTaxonomy.UPGRADES_PROPERTIES.HANDLING_UPGRADE_PROPERTY, 0.9f), new UpgradeProperty(GameTaxonomy.UPGRADES_PROPERTIES.WEIGHT_UPGRADE_PROPERTY, 24)  },
                 SpritePath_LowRes = "Textures/Wings/SmallSize/wp7",
@@ -634,7 +634,7 @@ public class SeedsModel : ISeedsModel
                 PrefabPath_HighRes = "Prefabs/Rocket/Wings/root7",
 		Description="I stole EnglandBall's technology to build these wings"
             },
-            new Polandball.Code.Model.Taxonomy.Upgrade(1100, true, GameTaxonomy.UPGRADE_MODELS.WING_W8)
+            new Polandball.Code.Model.Taxonomy.Upgrade(1100, false, GameTaxonomy.UPGRADE_MODELS.WING_W8)
             {
                 Properties = new List<UpgradeProperty>() { new UpgradeProperty(GameTaxonomy.UPGRADES_PROPERTIES.HANDLING_UPGRADE_PROPERTY, 1.0f), new UpgradeProperty(GameTaxonomy.UPGRADES_PROPERTIES.WEIGHT_UPGRADE_PROPERTY, 27)  },
                 SpritePath_LowRes = "Textures/Wings/SmallSize/wp8",
@@ -642,7 +642,7 @@ public class SeedsModel : ISeedsModel
                 PrefabPath_HighRes = "Prefabs/Rocket/Wings/root8",
 		Description="Not even Eloom Musky doesn't know how to build this"
             },
-            new Polandball.Code.Model.Taxonomy.Upgrade(1200, true, GameTaxonomy.UPGRADE_MODELS.WING_W9)
+            new Polandball.Code.Model.Taxonomy.Upgrade(1200, false, GameTaxonomy.UPGRADE_MODELS.WING_W9)
             {
                 Properties = new List<UpgradeProperty>() { new UpgradeProperty(GameTaxonomy.UPGRADES_PROPERTIES.HANDLING_UPGRADE_PROPERTY, 1.1f), new UpgradeProperty(GameTaxonomy.UPGRADES_PROPERTIES.WEIGHT_UPGRADE_PROPERTY, 30)  },
                 SpritePath_LowRes = "Textures/Wings/SmallSize/wp9",

@@ -72,6 +72,9 @@ namespace Polandball.Tests
 			Assert.True(float.Parse(Shown("camera:").Split("fov ")[1]) > 40);
 			Do("frames 100");
 			float boosted = Rocket.GetPositionY();
+			// a key let go while paused ends the boost on resuming
+			Do("key P down", "frames 1", "key P up", "frames 1", "key W up", "frames 5", "key P down", "frames 1", "key P up", "frames 2");
+			Assert.False(Rocket.GetIsBoostingSound());
 
 			Start();
 			Do("click ContinueButton", "click PlayButton", "frames 150");
@@ -81,6 +84,9 @@ namespace Polandball.Tests
 			// the brake burns no fuel
 			Assert.Equal(GameTaxonomy.PLAYER_MODE.PLAYING, Mode);
 			Assert.Equal(fuel, Shown("fuel:"));
+			// and the brake: a press after the pause brakes again
+			Do("key P down", "frames 1", "key P up", "frames 1", "key S up", "frames 5", "key P down", "frames 1", "key P up", "frames 2");
+			Assert.Contains("Breaks_AudioClip", Do("key S down", "frames 1"));
 		}
 
 		[Fact]

@@ -2,6 +2,7 @@ using Assets.Code.Controller;
 using Polandball.Code.Controller;
 using Polandball.Code.Model;
 using Polandball.Code.Model.Taxonomy;
+using Polandball.Code.Model.XML;
 using UnityEngine;
 using Xunit;
 
@@ -149,6 +150,17 @@ namespace Polandball.Tests
 			Assert.False(m_update.GetIsBought(GameTaxonomy.UPGRADE_MODELS.ENGINE_TRABANT));
 			Assert.False(m_update.CheckAvailability(GameTaxonomy.PLAYER_ITEMS.ENGINE, GameTaxonomy.UPGRADE_MODELS.ENGINE_V8));
 			Assert.Equal(0, m_update.LoadedAttribute(GameTaxonomy.PLAYER_ATTRIBUTES.ARMOR_ATTRIBUTE));
+
+			// wiping the bought and unlocked models keeps the first ones, without a reload
+			m_model.ItemsBoughtModel.DeleteAll();
+			m_model.ItemsAvailabilityModel.DeleteAll();
+			Assert.True(m_update.GetIsBought(GameTaxonomy.UPGRADE_MODELS.ENGINE_DEFAULT));
+			Assert.True(m_update.CheckAvailability(GameTaxonomy.PLAYER_ITEMS.ENGINE, GameTaxonomy.UPGRADE_MODELS.ENGINE_TRABANT));
+			// a part fitted before the wiped upgrades file is read again is saved
+			XMLItems items = new XMLItems();
+			items.DeleteAll();
+			Assert.True(items.Save(GameTaxonomy.PLAYER_ITEMS.ENGINE, 2));
+			Assert.Equal(2, items.Load(GameTaxonomy.PLAYER_ITEMS.ENGINE));
 		}
 
 		[Fact]

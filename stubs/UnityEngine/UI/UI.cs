@@ -127,5 +127,6 @@ namespace UnityEngine.EventSystems
 		// The first enabled event system in the scene.
 		public static EventSystem current { get { return FindObjectOfType<EventSystem>(); } }
 		public bool IsPointerOverGameObject() { return pointerOverUI; }
+		public bool IsPointerOverGameObject(int pointerId) { return pointerOverUI; }
 	}
 }

@@ -180,20 +180,19 @@ namespace Polandball.Code.Controller
 		{
 
 		    // This runs last in every band setup, so the types listed here always end with these
-		    // caps. That includes zero for these enemy types, even when the band set them to 1
-		    // just before.
+		    // caps.
 		    m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.CLOUD] = 40;
 			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.MONEY] = 10;
 			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.BURGER] = 5;
 			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.FUEL] = 6;
 			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.MAGNET] = 2;
-			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.BIRD] = 0;
-			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.PLANE_SMALL_FIGHTER_R] = 0;
-			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.PLANE_LIGHT_FIGHTER] = 0;
-			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.PLANE_DC_2] = 0;
-			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.DRAGON] = 0;
-			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.GUARDIAN_OF_HEAVEN] = 0;
-			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.DERPY_HOOVES] = 0;
+			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.BIRD] = 1;
+			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.PLANE_SMALL_FIGHTER_R] = 1;
+			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.PLANE_LIGHT_FIGHTER] = 1;
+			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.PLANE_DC_2] = 1;
+			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.DRAGON] = 1;
+			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.GUARDIAN_OF_HEAVEN] = 1;
+			m_maxActorCount[(int)Code.Model.Taxonomy.GameTaxonomy.ACTOR_TYPE.DERPY_HOOVES] = 1;
 		}
 
 		/// <summary>
@@ -277,9 +276,9 @@ namespace Polandball.Code.Controller
 
 			spawnObject_StartPos = playerPosition + spawnPosition;
 
-			// A point at or below y = 0 is mirrored through the origin, e.g. (3, -2, 0) becomes
-			// (-3, 2, 0).
-			return spawnObject_StartPos.y > 0 ? spawnObject_StartPos : -spawnObject_StartPos;
+			// A point at or below y = 0 is mirrored above the ground, e.g. (3, -2, 0) becomes
+			// (3, 2, 0).
+			return spawnObject_StartPos.y > 0 ? spawnObject_StartPos : new Vector3(spawnObject_StartPos.x, -spawnObject_StartPos.y, spawnObject_StartPos.z);
 		}
 
 		public Vector3 ComputeNewCloudPosition()

@@ -71,7 +71,7 @@ namespace Polandball.Code.Controller {
 				Debug.LogError("Upgrade dictionary not loaded");
 			
 			if(OnChangeItemEvent!=null) {
-				if(m_itemState!=null)
+				if(m_itemState!=null && m_itemState.ContainsKey(item))
 					OnChangeItemEvent(item,m_itemState[item]);
 				else
 					Debug.LogError("Upgrade dictionary not loaded");

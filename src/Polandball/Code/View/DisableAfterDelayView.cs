@@ -16,12 +16,13 @@ namespace Polandball.Code.View
 		/// </summary>
 		void OnEnable()
 		{
-			m_starTime = Time.time;
+			m_starTime = Time.realtimeSinceStartup;
 		}
 		
 		void Update () 
 		{
-			if(Time.time - m_starTime >= Delay)
+			// Unscaled, so the delay also runs out while the game is paused.
+			if(Time.realtimeSinceStartup - m_starTime >= Delay)
 			{
 				ForceDisable();
 			}

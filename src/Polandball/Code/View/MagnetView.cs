@@ -23,7 +23,7 @@ namespace Polandball.Code.View
 			m_rb = GetComponent<Rigidbody2D>();
 		}
 
-		void Update () 
+		void FixedUpdate () 
 		{
 			if (ManagerController.Instance.PlayerMode != GameTaxonomy.PLAYER_MODE.PLAYING) {
 				return;

@@ -130,13 +130,13 @@ namespace Polandball.Code.View
                     }
 
                 }
-                if (Input.GetKeyUp(KeyCode.W))
+                if (!Input.GetKey(KeyCode.W))
                     if (m_KeyPressed_boost && m_key == 1)
                     {
                         m_KeyPressed_boost = false;
                         OnClickUp();
                     }
-                if (Input.GetKeyUp(KeyCode.UpArrow))
+                if (!Input.GetKey(KeyCode.UpArrow))
                     if (m_KeyPressed_boost && m_key == 2)
                     {
                         m_KeyPressed_boost = false;

@@ -99,13 +99,13 @@ namespace Polandball.Code.View
                     }
 
                 }
-                if (Input.GetKeyUp(KeyCode.S))
+                if (!Input.GetKey(KeyCode.S))
                     if (m_KeyPressed_boost && m_key == 1)
                     {
                         m_KeyPressed_boost = false;
                         OnClickUp();
                     }
-                if (Input.GetKeyUp(KeyCode.DownArrow))
+                if (!Input.GetKey(KeyCode.DownArrow))
                     if (m_KeyPressed_boost && m_key == 2)
                     {
                         m_KeyPressed_boost = false;

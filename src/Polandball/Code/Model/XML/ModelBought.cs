@@ -35,8 +35,8 @@ namespace Polandball.Code.Model.XML {
         }
         public int Load(GameTaxonomy.UPGRADE_MODELS model) {
 
-            // Throws KeyNotFoundException for a model missing from the cache. LoadAll fills every
-            // entry including NONE; DeleteAll fills every entry except NONE.
+            // Throws KeyNotFoundException for a model missing from the cache. LoadAll, and so
+            // DeleteAll, fills every entry including NONE.
             return m_UpgradeModel[model];
         }
 
@@ -80,8 +80,9 @@ namespace Polandball.Code.Model.XML {
 
             PlayerPrefs.Save();
 
-            // And recover the mandatory models
+            // And recover the mandatory models, in the cache too
             MandatoryFileCheck();
+            LoadAll();
         }
 
         public void MandatoryFileCheck() {

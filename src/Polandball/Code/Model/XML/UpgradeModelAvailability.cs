@@ -34,8 +34,7 @@ namespace Polandball.Code.Model.XML {
         }
         public int Load(GameTaxonomy.UPGRADE_MODELS node) {
                      
-            // Throws KeyNotFoundException if the model is not cached. After DeleteAll, NONE is not
-            // cached.
+            // Throws KeyNotFoundException if the model is not cached.
             return m_UpgradeModel[node];
         }
 
@@ -81,8 +80,9 @@ namespace Polandball.Code.Model.XML {
 
             PlayerPrefs.Save();
 
-            // And recover the mandatory models
+            // And recover the mandatory models, in the cache too
             MandatoryFileCheck();
+            LoadAll();
         }
 
         public void MandatoryFileCheck() {

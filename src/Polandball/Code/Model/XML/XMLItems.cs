@@ -37,6 +37,8 @@ namespace Polandball.Code.Model.XML
         /// </summary>
         public bool Save(GameTaxonomy.PLAYER_ITEMS upgrade, int value)
         {
+            // Builds the default file first, so the Load below finds one on a first save.
+            MandatoryFileCheck();
 			m_XML_Document.Load (m_path);
 			XmlElement root = m_XML_Document.DocumentElement;
 			XmlElement upg = root ["Upgrades"];

@@ -103,7 +103,7 @@ namespace Polandball.Code.View.RocketMovement
             float angle = 0;
             // v1 is the up direction; touches within 5 degrees of straight ahead give 0, and
             // touches over UI are ignored.
-            if ((angle = Vector2.Angle(v1, v2)) < 175 && !EventSystem.current.IsPointerOverGameObject()) {
+            if ((angle = Vector2.Angle(v1, v2)) < 175 && !EventSystem.current.IsPointerOverGameObject(Input.GetTouch(finger).fingerId)) {
                 axis = Mathf.Sign(Vector3.Cross(v1, v2).z);
                 return axis;
             }

@@ -59,8 +59,7 @@ namespace Polandball.Code.View.UI
         }
 
         /// <summary>
-        /// Returns only the status load's result; a settings failure skips the settings steps
-        /// without changing it.
+        /// Returns true only when both the settings and the status load.
         /// </summary>
         private bool Load_Settings_States()
         {
@@ -97,7 +96,7 @@ namespace Polandball.Code.View.UI
                 }
             }
 
-            return ret_status;
+            return ret_status && ret_settings;
         }
     }
 }
