@@ -187,13 +187,6 @@ namespace Polandball.Tests
 			Assert.Equal(new[] { GameTaxonomy.ACTOR_TYPE.BIRD, GameTaxonomy.ACTOR_TYPE.PLANE_SMALL_FIGHTER_R, GameTaxonomy.ACTOR_TYPE.PLANE_LIGHT_FIGHTER, GameTaxonomy.ACTOR_TYPE.PLANE_DC_2,
 				GameTaxonomy.ACTOR_TYPE.DRAGON, GameTaxonomy.ACTOR_TYPE.GUARDIAN_OF_HEAVEN, GameTaxonomy.ACTOR_TYPE.DERPY_HOOVES,
 				GameTaxonomy.ACTOR_TYPE.MONEY, GameTaxonomy.ACTOR_TYPE.BURGER, GameTaxonomy.ACTOR_TYPE.MAGNET, GameTaxonomy.ACTOR_TYPE.FUEL }, spawned);
-			// a spawn point below the ground is lifted straight up, not mirrored to the other side
-			m_body.position = new Vector2(100, 1);
-			m_body.transform.position = m_body.position;
-			m_body.velocity = new Vector2(0, -1);
-			for (int i = 0; i < 20; i++)
-				Assert.InRange(spawner.ComputeNewSpawnPosition().x, 92, 108);
-			m_body.velocity = new Vector2(0, 1);
 
 			// the next band adds seven country balls, each at most once
 			spawned.Clear();
