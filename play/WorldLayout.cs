@@ -322,7 +322,7 @@ namespace Polandball.Play
 			Add<ParticleSystem>(fx1);
 			Add<ParticleSystem>(fx2);
 			Add<BoosterFxActivation>(root, new { boosterFx1 = fx1, boosterFx2 = fx2 });
-			for (int k = 1; k <= 9; k++)
+			for (int k = 1; k <= MODELS; k++)
 			{
 				Resources.Register("Prefabs/Rocket/Boosters/root" + k, root);
 			}

@@ -32,7 +32,7 @@ public class BoosterFxActivation : MonoBehaviour{
             particleB1 = boosterFx1.GetComponent<ParticleSystem>();
             particleB2 = boosterFx2.GetComponent<ParticleSystem>();
             ManagerController.Instance.GetRocketController().OnBoostActive += BoosterFxActivation_OnBoostActive;
-            ManagerController.Instance.GetRocketController().OnBeforeGameEvent += BoosterFxActivation_OnBeforeGameEvent;
+            ManagerController.Instance.GetRocketController().OnBeforeEndGameEvent += BoosterFxActivation_OnBeforeEndGameEvent;
             ManagerController.Instance.GetRocketController().EndGameEvent += BoosterFxActivation_EndGameEvent;
         }
     }
@@ -42,7 +42,7 @@ public class BoosterFxActivation : MonoBehaviour{
         if (m_sempahore == 0)
         {
             ManagerController.Instance.GetRocketController().OnBoostActive -= BoosterFxActivation_OnBoostActive;
-            ManagerController.Instance.GetRocketController().OnBeforeGameEvent -= BoosterFxActivation_OnBeforeGameEvent;
+            ManagerController.Instance.GetRocketController().OnBeforeEndGameEvent -= BoosterFxActivation_OnBeforeEndGameEvent;
             ManagerController.Instance.GetRocketController().EndGameEvent -= BoosterFxActivation_EndGameEvent;
             m_sempahore = 1;
         }
@@ -53,7 +53,7 @@ public class BoosterFxActivation : MonoBehaviour{
         if (m_sempahore == 0)
         {
             ManagerController.Instance.GetRocketController().OnBoostActive -= BoosterFxActivation_OnBoostActive;
-            ManagerController.Instance.GetRocketController().OnBeforeGameEvent -= BoosterFxActivation_OnBeforeGameEvent;
+            ManagerController.Instance.GetRocketController().OnBeforeEndGameEvent -= BoosterFxActivation_OnBeforeEndGameEvent;
             ManagerController.Instance.GetRocketController().EndGameEvent -= BoosterFxActivation_EndGameEvent;
             m_sempahore = 1;
         }
@@ -63,7 +63,7 @@ public class BoosterFxActivation : MonoBehaviour{
     /// Before the end sequence the effects are cut at once, and their objects are deactivated as
     /// well.
     /// </summary>
-    private void BoosterFxActivation_OnBeforeGameEvent(GameTaxonomy.BEFORE_END_TYPE t)
+    private void BoosterFxActivation_OnBeforeEndGameEvent(GameTaxonomy.BEFORE_END_TYPE t)
     {
         particleB1.Stop();
         particleB2.Stop();

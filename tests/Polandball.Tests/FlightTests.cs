@@ -7,7 +7,7 @@ using Xunit;
 namespace Polandball.Tests
 {
 	/// <summary>
-	/// Jobs 1 and 3 to 11: the start, the flight and the end of a round, through play/'s scene.
+	/// The start, the flight and the end of a round, through play/'s scene.
 	/// </summary>
 	public class FlightTests : Play
 	{

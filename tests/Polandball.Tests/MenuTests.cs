@@ -7,7 +7,7 @@ using Xunit;
 namespace Polandball.Tests
 {
 	/// <summary>
-	/// Jobs 2 and 12 to 22: the menu, the shop, settings and the rest, through play/'s scene.
+	/// The menu, the shop, settings and the rest, through play/'s scene.
 	/// </summary>
 	public class MenuTests : Play
 	{

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Polandball.Code.Controller;
 using Polandball.Code.Model.Taxonomy;
+using Polandball.Code.View;
 using UnityEngine;
 using Xunit;
 
@@ -32,7 +33,7 @@ namespace Polandball.Tests
 			m_rocket = m_manager.GetRocketController();
 			m_rocket.SetRigidBody(m_body, start.transform);
 			m_rocket.SetDistanceMoon(384400, 5000);
-			m_rocket.OnBeforeGameEvent += t => m_beforeEnd.Add(t);
+			m_rocket.OnBeforeEndGameEvent += t => m_beforeEnd.Add(t);
 			m_rocket.EndGameEvent += t => m_end.Add(t);
 		}
 
@@ -88,7 +89,7 @@ namespace Polandball.Tests
 			Fly(10);
 			m_rocket.UpdateHealth(-m_rocket.GetInitialHealth() + 1);
 			Assert.Empty(m_beforeEnd);
-			m_rocket.UpdateHealth(RocketViewDamage);
+			m_rocket.UpdateHealth(RocketView.SMALL_DAMAGE);
 			Assert.Equal(GameTaxonomy.BEFORE_END_TYPE.NO_LIFE, Assert.Single(m_beforeEnd));
 			Assert.Equal(0, m_rocket.GetCurrentHealth());
 			// a burger cannot fill past the initial health
@@ -96,8 +97,6 @@ namespace Polandball.Tests
 			m_rocket.UpdateHealth(40);
 			Assert.Equal(m_rocket.GetInitialHealth(), m_rocket.GetCurrentHealth());
 		}
-
-		const int RocketViewDamage = -20;
 
 		[Fact]
 		public void ACheckpointIsRaisedOnceAtItsHeight()

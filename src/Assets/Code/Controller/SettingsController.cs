@@ -10,10 +10,10 @@ namespace Assets.Code.Controller
 	public class SettingsController
 	{
 		
-		public delegate void ChangeAudioMusic(bool type);
+		public delegate void ChangeAudioMusic(bool isOn);
 		public event ChangeAudioMusic OnChangeAudioMusic;
 
-		public delegate void ChangeGraphicsDetailDelegate(int type);
+		public delegate void ChangeGraphicsDetailDelegate(int level);
 		public event ChangeGraphicsDetailDelegate OnChangeGraphicsDetails;
 
 		public delegate void ChangeInputTypeDelegate(GameTaxonomy.INPUT_TYPE type);

@@ -15,7 +15,7 @@ namespace Polandball.Code.Controller
 		public event EndGameDelegate EndGameEvent;
 
 		public delegate void BeforeEndGameDelegate(GameTaxonomy.BEFORE_END_TYPE type);
-		public event BeforeEndGameDelegate OnBeforeGameEvent;
+		public event BeforeEndGameDelegate OnBeforeEndGameEvent;
 
 		public delegate void TotalMoneyRoundDelegate(int totalMoney, int howMuch);
 		public event TotalMoneyRoundDelegate OnTotalMoneyRoundEvent;
@@ -291,8 +291,8 @@ namespace Polandball.Code.Controller
 			m_RoundHeight = GetPositionY();
 			// the flight is over, so the turn counts from here
 			CountTurn();
-			if (OnBeforeGameEvent != null)
-				OnBeforeGameEvent(type);
+			if (OnBeforeEndGameEvent != null)
+				OnBeforeEndGameEvent(type);
 		}
 
 		/// <summary>

@@ -23,7 +23,7 @@ namespace Polandball.Code.Controller {
 		public delegate void ChangeItemImage(GameTaxonomy.PLAYER_ITEMS item);
 		public event ChangeItemImage OnChangeItemImage;
 
-		public delegate void ChangeItem(GameTaxonomy.PLAYER_ITEMS item, GameTaxonomy.UPGRADE_MODELS name);
+		public delegate void ChangeItem(GameTaxonomy.PLAYER_ITEMS item, GameTaxonomy.UPGRADE_MODELS model);
 		public event ChangeItem OnChangeItemEvent;
 
         public event ChangeItem OnChangeAvailabilityEvent;

@@ -156,7 +156,7 @@ namespace Polandball.Code.Model {
             m_ItemsBoughtModel = new ModelBought(m_seeds.g_InitialModelsBought);
 
             // components para el estado del player y los datos del usuario
-            m_StatusComponent = new StatusComponent(new PlayerPerfsStatus());
+            m_StatusComponent = new StatusComponent(new PlayerPrefsStatus());
             m_SettingsComponent = new Assets.Code.Model.Components.SettingsComponent(new Assets.Code.Model.XML.XMLSettings());
 
 

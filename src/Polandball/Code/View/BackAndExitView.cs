@@ -86,7 +86,7 @@ namespace Polandball.Code.View
         {
             if (m_isFirstFrame == true)
             {
-                ManagerController.Instance.GetRocketController().OnBeforeGameEvent += BackAndExitView_OnBeforeGameEvent;
+                ManagerController.Instance.GetRocketController().OnBeforeEndGameEvent += BackAndExitView_OnBeforeEndGameEvent;
                 ManagerController.Instance.GetRocketController().EndGameEvent += BackAndExitView_EndGameEvent;
                 m_isFirstFrame = false;
             }
@@ -265,7 +265,7 @@ namespace Polandball.Code.View
 
         /// <summary>
         /// The end of a run unlocks Escape and clears both pause flags, so the next run starts
-        /// unpaused. The time scale was already restored in OnBeforeGameEvent.
+        /// unpaused. The time scale was already restored in OnBeforeEndGameEvent.
         /// </summary>
         private void BackAndExitView_EndGameEvent(GameTaxonomy.ENDGAME end_game_type)
         {
@@ -278,7 +278,7 @@ namespace Polandball.Code.View
         /// Before the end sequence, time is restored so the sequence can play and the pause text is
         /// hidden. Escape stays locked until EndGameEvent.
         /// </summary>
-        private void BackAndExitView_OnBeforeGameEvent(GameTaxonomy.BEFORE_END_TYPE t)
+        private void BackAndExitView_OnBeforeEndGameEvent(GameTaxonomy.BEFORE_END_TYPE t)
         {
             PauseText.SetActive(false);
             Time.timeScale = 1.0f;

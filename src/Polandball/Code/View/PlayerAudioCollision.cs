@@ -51,10 +51,10 @@ namespace Polandball.Code.View
 		
 		private void Start()
 		{
-			ManagerController.Instance.GetRocketController().OnBeforeGameEvent += PlayerAudioCollision_OnBeforeGameEvent;
+			ManagerController.Instance.GetRocketController().OnBeforeEndGameEvent += PlayerAudioCollision_OnBeforeEndGameEvent;
 		}
 		
-		private void PlayerAudioCollision_OnBeforeGameEvent (GameTaxonomy.BEFORE_END_TYPE t)
+		private void PlayerAudioCollision_OnBeforeEndGameEvent (GameTaxonomy.BEFORE_END_TYPE t)
 		{
 			// The null check is on audioManager, but the crash and parachute clips play on
 			// audioManagerCrash. That source must be assigned whenever audioManager is.

@@ -64,14 +64,14 @@ namespace Polandball.Code.View
             ManagerController.Instance.GetRocketController().OnBurgerCollisionEvent += RocketEventsUIView_OnBurgerCollisionEvent;
             ManagerController.Instance.GetRocketController().OnFuelCollisionEvent += RocketEventsUIView_OnFuelCollisionEvent;
             ManagerController.Instance.GetRocketController().EndGameEvent += RocketEventsUIView_EndGameEvent;
-            ManagerController.Instance.GetRocketController().OnBeforeGameEvent += RocketEventsUIView_OnBeforeGameEvent;
+            ManagerController.Instance.GetRocketController().OnBeforeEndGameEvent += RocketEventsUIView_OnBeforeEndGameEvent;
         }
 
         /// <summary>
         /// Both the before-end and end-game handlers hide all labels and clear their flags, so no
         /// label carries over into the next run.
         /// </summary>
-        void RocketEventsUIView_OnBeforeGameEvent(GameTaxonomy.BEFORE_END_TYPE t)
+        void RocketEventsUIView_OnBeforeEndGameEvent(GameTaxonomy.BEFORE_END_TYPE t)
         {
             UIText_Money.SetActive(false);
             UIText_Health.SetActive(false);

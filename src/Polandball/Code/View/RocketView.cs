@@ -129,7 +129,7 @@ namespace Polandball.Code.View
         public Color MaxHealthColor = Color.green;
         public Color MinHealthColor = Color.red;
 
-        public const int SMALLL_DAMAGE = -20;
+        public const int SMALL_DAMAGE = -20;
         public const int NORMAL_DAMAGE = -40;
         public const int HUGE_DAMAGE = -80;
 
@@ -186,7 +186,7 @@ namespace Polandball.Code.View
 
             m_rocketController.OnTotalMoneyRoundEvent += new TotalMoneyRoundDelegate(Instance_OnTotalMoneyEvent);
             m_rocketController.EndGameEvent += new EndGameDelegate(m_rocketController_EndGameEvent);
-            m_rocketController.OnBeforeGameEvent += new BeforeEndGameDelegate(m_rocketController_DisableRocketEffects_BeforeEndGameEvent);
+            m_rocketController.OnBeforeEndGameEvent += new BeforeEndGameDelegate(m_rocketController_DisableRocketEffects_BeforeEndGameEvent);
 
             m_rocketController.OnResetCameraPositionEvent += new ResetCameraPosition(ResetCameraPosition);
 
@@ -558,7 +558,7 @@ namespace Polandball.Code.View
                     m_rocketController.UpdateHealth(NORMAL_DAMAGE);
                     break;
                 case GameTaxonomy.ACTOR_TYPE.BRAZIL:
-                    m_rocketController.UpdateHealth(SMALLL_DAMAGE);
+                    m_rocketController.UpdateHealth(SMALL_DAMAGE);
                     break;
                 case GameTaxonomy.ACTOR_TYPE.CANADA:
                     // Camera collision feedback is added only for CANADA, CHINA and SWEDEN.
@@ -593,7 +593,7 @@ namespace Polandball.Code.View
                     m_rocketController.UpdateMoney(this.transform.position, -1, false);
                     break;
                 case GameTaxonomy.ACTOR_TYPE.JAPAN:
-                    m_rocketController.UpdateHealth(SMALLL_DAMAGE);
+                    m_rocketController.UpdateHealth(SMALL_DAMAGE);
                     break;
                 case GameTaxonomy.ACTOR_TYPE.LATVIA:
                     m_rocketController.UpdateHealth(NORMAL_DAMAGE);
@@ -611,10 +611,10 @@ namespace Polandball.Code.View
                     m_rocketController.UpdateHealth(HUGE_DAMAGE);
                     break;
                 case GameTaxonomy.ACTOR_TYPE.SERBIA:
-                    m_rocketController.UpdateHealth(SMALLL_DAMAGE);
+                    m_rocketController.UpdateHealth(SMALL_DAMAGE);
                     break;
                 case GameTaxonomy.ACTOR_TYPE.SPAIN:
-                    m_rocketController.UpdateHealth(SMALLL_DAMAGE);
+                    m_rocketController.UpdateHealth(SMALL_DAMAGE);
                     break;
                 case GameTaxonomy.ACTOR_TYPE.SOUTH_AFRICA:
                     m_rocketController.UpdateHealth(NORMAL_DAMAGE);
@@ -624,7 +624,7 @@ namespace Polandball.Code.View
                     m_rocketController.UpdateHealth(HUGE_DAMAGE);
                     break;
                 case GameTaxonomy.ACTOR_TYPE.SWITZERLAND:
-                    m_rocketController.UpdateHealth(SMALLL_DAMAGE);
+                    m_rocketController.UpdateHealth(SMALL_DAMAGE);
                     break;
                 case GameTaxonomy.ACTOR_TYPE.USA:
                     m_rocketController.UpdateHealth(HUGE_DAMAGE);

@@ -49,7 +49,7 @@ namespace Polandball.Code.View
             // must already exist when this object wakes.
             OnButtonPressEvent += rocketView.SetUseBoosters;
             ManagerController.Instance.GetRocketController().EndGameEvent += EndGameEvent;
-            ManagerController.Instance.GetRocketController().OnBeforeGameEvent += UseBoostersButtonView_OnBeforeGameEvent;
+            ManagerController.Instance.GetRocketController().OnBeforeEndGameEvent += UseBoostersButtonView_OnBeforeEndGameEvent;
             // Keyboard input is read only when not running as an Android or iOS player.
             if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
             {
@@ -59,7 +59,7 @@ namespace Polandball.Code.View
 
         }
 
-        private void UseBoostersButtonView_OnBeforeGameEvent(BEFORE_END_TYPE t)
+        private void UseBoostersButtonView_OnBeforeEndGameEvent(BEFORE_END_TYPE t)
         {
             // From this event until the game ends, OnClickDown is ignored, but OnClickUp is still
             // honoured.

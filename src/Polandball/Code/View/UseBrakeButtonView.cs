@@ -41,7 +41,7 @@ namespace Polandball.Code.View
             // every script.
             Input.simulateMouseWithTouches = true;
             ManagerController.Instance.GetRocketController().EndGameEvent += EndGameEvent;
-            ManagerController.Instance.GetRocketController().OnBeforeGameEvent += UseBoostersButtonView_OnBeforeGameEvent;
+            ManagerController.Instance.GetRocketController().OnBeforeEndGameEvent += UseBrakeButtonView_OnBeforeEndGameEvent;
          
             if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
             {
@@ -50,7 +50,7 @@ namespace Polandball.Code.View
 
         }
 
-        private void UseBoostersButtonView_OnBeforeGameEvent(BEFORE_END_TYPE t)
+        private void UseBrakeButtonView_OnBeforeEndGameEvent(BEFORE_END_TYPE t)
         {
             // From this event until the game ends, presses are ignored; releases still reach the
             // rocket.

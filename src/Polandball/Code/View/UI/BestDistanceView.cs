@@ -27,15 +27,15 @@ namespace Polandball.Code.View.UI
 
         public void Start()
         {
-            ManagerController.Instance.GetRocketController().OnBeforeGameEvent += BestDistanceView_EndGameEvent;
+            ManagerController.Instance.GetRocketController().OnBeforeEndGameEvent += BestDistanceView_OnBeforeEndGameEvent;
             m_BestDistance = false;
         }
 
         /// <summary>
-        /// Runs on OnBeforeGameEvent. It saves a beaten best height, then removes the marker and
+        /// Runs on OnBeforeEndGameEvent. It saves a beaten best height, then removes the marker and
         /// rearms everything for the next run.
         /// </summary>
-        private void BestDistanceView_EndGameEvent(GameTaxonomy.BEFORE_END_TYPE type)
+        private void BestDistanceView_OnBeforeEndGameEvent(GameTaxonomy.BEFORE_END_TYPE type)
         {
             float distance = ManagerController.Instance.GetRocketController().GetBestDistance();
             // The best distance is a height, so it is compared with the rocket's Y. A failed save

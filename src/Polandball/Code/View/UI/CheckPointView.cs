@@ -31,10 +31,10 @@ namespace Polandball.Code.View.UI
 			m_instantiated = null;
 			ManagerController.Instance.GetRocketController().CheckPointEvent += CheckPointView_CheckPointEvent;
 			ManagerController.Instance.GetRocketController().EndGameEvent += CheckPointView_EndGameEvent;
-			ManagerController.Instance.GetRocketController().OnBeforeGameEvent += CheckPointView_OnBeforeGameEvent;
+			ManagerController.Instance.GetRocketController().OnBeforeEndGameEvent += CheckPointView_OnBeforeEndGameEvent;
 		}
 
-		private void CheckPointView_OnBeforeGameEvent (GameTaxonomy.BEFORE_END_TYPE t)
+		private void CheckPointView_OnBeforeEndGameEvent (GameTaxonomy.BEFORE_END_TYPE t)
 		{
 			m_checkpoint = 1; // reset after game is finished
 			audioManager.Stop ();	

@@ -63,7 +63,7 @@ namespace Polandball.Code.View.UI
         void Start()
         {
             Controller.ManagerController.Instance.GetRocketController().EndGameEvent += RocketComponentsView_EndGameEvent;
-            Controller.ManagerController.Instance.GetRocketController().OnBeforeGameEvent += BeforeEndGameView_OnBeforeGameEvent;
+            Controller.ManagerController.Instance.GetRocketController().OnBeforeEndGameEvent += RocketComponentsView_OnBeforeEndGameEvent;
             Controller.ManagerController.Instance.GetUpgradeController().OnChangeItemImage += RocketComponentsView_OnChangeUpgradePrefab;
         }
 
@@ -112,7 +112,7 @@ namespace Polandball.Code.View.UI
 
         }
 
-        void BeforeEndGameView_OnBeforeGameEvent(GameTaxonomy.BEFORE_END_TYPE type)
+        void RocketComponentsView_OnBeforeEndGameEvent(GameTaxonomy.BEFORE_END_TYPE type)
         {
             // Pausing first stops RocketEventsUIView from animating its labels, because that view
             // only updates while the mode is PLAYING.

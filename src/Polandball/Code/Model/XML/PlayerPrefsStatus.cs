@@ -10,13 +10,13 @@ namespace Polandball.Code.Model.XML
     /// <summary>
     /// Status values are stored in PlayerPrefs keyed by enum name and mirrored in a dictionary.
     /// </summary>
-    public class PlayerPerfsStatus : ISaveActions<GameTaxonomy.PLAYER_STATUS, XMLPrimitive[]>
+    public class PlayerPrefsStatus : ISaveActions<GameTaxonomy.PLAYER_STATUS, XMLPrimitive[]>
     {
         private Dictionary<GameTaxonomy.PLAYER_STATUS, int> m_statusModel;
 
         private XMLPrimitive[] primitives;
 
-        public PlayerPerfsStatus()
+        public PlayerPrefsStatus()
         {
             m_statusModel = new Dictionary<GameTaxonomy.PLAYER_STATUS, int>();
             MandatoryFileCheck();
