@@ -144,16 +144,16 @@ namespace Polandball.Play
 			{
 				return "error: " + name + " is not interactable\n";
 			}
-			bool held = m_hold.TryGetValue(s.gameObject, out var hold);
-			if (how != "click" && !held)
+			bool isHoldButton = m_hold.TryGetValue(s.gameObject, out var hold);
+			if (how != "click" && !isHoldButton)
 			{
 				return "error: " + name + " is not a hold button (use click)\n";
 			}
-			if (how == "down" || (how == "click" && held))
+			if (how == "down" || (how == "click" && isHoldButton))
 			{
 				hold.down();
 			}
-			if (how == "up" || (how == "click" && held))
+			if (how == "up" || (how == "click" && isHoldButton))
 			{
 				hold.up();
 			}

@@ -104,7 +104,7 @@ namespace UnityEngine
 				AddComponent(t);
 			}
 		}
-		// An asset (prefab) or clone shell: not in the scene until placed.
+		// An asset (prefab, not in the scene) or a clone's shell (in the scene): no Transform is added.
 		internal GameObject(string name, bool inScene)
 		{
 			this.name = name;

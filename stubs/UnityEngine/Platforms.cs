@@ -27,7 +27,7 @@ namespace UnityEngine.Advertisements
 			isInitialized = true;
 		}
 		public static bool IsReady(string placementId = null) { return isInitialized; }
-		// Reports the ad as watched to the end.
+		// Reports the ad as watched to the end (failed before Initialize).
 		public static void Show(string placementId = null, ShowOptions showOptions = null)
 		{
 			Debug.Log("[Ads] show " + placementId);
