@@ -22,7 +22,7 @@ public class BoosterFxActivation : MonoBehaviour{
     /// Prevents a double unsubscribe. OnDisable and EndGameEvent both unsubscribe, and whichever
     /// runs first sets this to 1.
     /// </summary>
-    int m_sempahore = 0; //if = 1 method was called
+    int m_unsubscribed = 0; //if = 1 method was called
 
     void Start()
     {
@@ -39,23 +39,23 @@ public class BoosterFxActivation : MonoBehaviour{
 
     private void OnDisable()
     {
-        if (m_sempahore == 0)
+        if (m_unsubscribed == 0)
         {
             ManagerController.Instance.GetRocketController().OnBoostActive -= BoosterFxActivation_OnBoostActive;
             ManagerController.Instance.GetRocketController().OnBeforeEndGameEvent -= BoosterFxActivation_OnBeforeEndGameEvent;
             ManagerController.Instance.GetRocketController().EndGameEvent -= BoosterFxActivation_EndGameEvent;
-            m_sempahore = 1;
+            m_unsubscribed = 1;
         }
     }
 
     private void BoosterFxActivation_EndGameEvent(GameTaxonomy.ENDGAME type)
     {
-        if (m_sempahore == 0)
+        if (m_unsubscribed == 0)
         {
             ManagerController.Instance.GetRocketController().OnBoostActive -= BoosterFxActivation_OnBoostActive;
             ManagerController.Instance.GetRocketController().OnBeforeEndGameEvent -= BoosterFxActivation_OnBeforeEndGameEvent;
             ManagerController.Instance.GetRocketController().EndGameEvent -= BoosterFxActivation_EndGameEvent;
-            m_sempahore = 1;
+            m_unsubscribed = 1;
         }
     }
 

@@ -67,7 +67,7 @@ public class ChangeBackgroundColor : MonoBehaviour {
 		} 
 		else 
 		{
-			var pp = BackgroundColor;
+			var backgroundColor = BackgroundColor;
 			
 			if (Time.time - startTime > TimeToChange)
 			{
@@ -93,16 +93,16 @@ public class ChangeBackgroundColor : MonoBehaviour {
 			// Progress is elapsed * Speed / distance, and Lerp clamps it at 1. With a distance of
 			// 0.5 and Speed 0.2, the target is reached after 2.5 s and then held until
 			// TimeToChange.
-			var l = ((Time.time - startTime) * Speed);
-			var q = l / journeyLength;
+			var distCovered = ((Time.time - startTime) * Speed);
+			var fracJourney = distCovered / journeyLength;
 			
-			var v = Vector3.Lerp(new Vector3(currentColor.r,currentColor.g,currentColor.b),new Vector3(nextColor.r,nextColor.g,nextColor.b),q);
+			var rgb = Vector3.Lerp(new Vector3(currentColor.r,currentColor.g,currentColor.b),new Vector3(nextColor.r,nextColor.g,nextColor.b),fracJourney);
 			
-			pp.r = v.x;
-			pp.g = v.y;
-			pp.b = v.z;
+			backgroundColor.r = rgb.x;
+			backgroundColor.g = rgb.y;
+			backgroundColor.b = rgb.z;
 
-			BackgroundColor = pp;
+			BackgroundColor = backgroundColor;
 			MainCamera.backgroundColor = BackgroundColor;
 			BackgroundMaterial.SetColor ("_Color", BackgroundColor);
 		}
@@ -116,7 +116,7 @@ public class ChangeBackgroundColor : MonoBehaviour {
 	{
 		if (ManagerController.Instance.PlayerMode != GameTaxonomy.PLAYER_MODE.MENU) 
 		{
-			var pp = BackgroundColor;
+			var backgroundColor = BackgroundColor;
 			
 			if (Time.time - startTime > TimeToChange)
 			{
@@ -141,16 +141,16 @@ public class ChangeBackgroundColor : MonoBehaviour {
 				
 				startTime = Time.time;	
 			}
-			var l = ((Time.time - startTime) * Speed);
-			var q = l / journeyLength;
+			var distCovered = ((Time.time - startTime) * Speed);
+			var fracJourney = distCovered / journeyLength;
 			
-			var v = Vector3.Lerp(new Vector3(currentColor.r,currentColor.g,currentColor.b),new Vector3(nextColor.r,nextColor.g,nextColor.b),q);
+			var rgb = Vector3.Lerp(new Vector3(currentColor.r,currentColor.g,currentColor.b),new Vector3(nextColor.r,nextColor.g,nextColor.b),fracJourney);
 			
-			pp.r = v.x;
-			pp.g = v.y;
-			pp.b = v.z;
+			backgroundColor.r = rgb.x;
+			backgroundColor.g = rgb.y;
+			backgroundColor.b = rgb.z;
 			
-			BackgroundColor = pp;
+			BackgroundColor = backgroundColor;
 			MainCamera.backgroundColor = BackgroundColor;
 		}
 	}

@@ -39,12 +39,12 @@ public class ChangeCameraViewAngleBasedOnExternalValue : MonoBehaviour
         ResetFOV(GameTaxonomy.ENDGAME.NONE);
     }
 
-    private void ChangeCameraViewAngleBasedOnExternalValue_OnChangeItemEvent(GameTaxonomy.PLAYER_ITEMS item, GameTaxonomy.UPGRADE_MODELS name)
+    private void ChangeCameraViewAngleBasedOnExternalValue_OnChangeItemEvent(GameTaxonomy.PLAYER_ITEMS item, GameTaxonomy.UPGRADE_MODELS model)
     {
         // Engine tiers set the default from 35 to 43, one degree per tier. Unknown models get 35.
         if (item == GameTaxonomy.PLAYER_ITEMS.ENGINE)
         {
-            switch (name)
+            switch (model)
             {
                 case GameTaxonomy.UPGRADE_MODELS.ENGINE_DEFAULT:
                     ChangeDefaultViewAngle(35);
@@ -83,7 +83,7 @@ public class ChangeCameraViewAngleBasedOnExternalValue : MonoBehaviour
         // SetExternalValue call.
         if (item == GameTaxonomy.PLAYER_ITEMS.BOOSTER)
         {
-            switch (name)
+            switch (model)
             {
                 case GameTaxonomy.UPGRADE_MODELS.BOOSTER_B1:
                     MaxViewAngle = 50;

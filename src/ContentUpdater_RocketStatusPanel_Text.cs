@@ -42,7 +42,7 @@ public class ContentUpdater_RocketStatusPanel_Text : MonoBehaviour
     {
         ManagerController.Instance.GetUpgradeController().OnChangePlayerTextEvent+= ChangePlayerText_Event;
 
-        ManagerController.Instance.GetRocketController().EndGameEvent += new RocketController.EndGameDelegate(OnEndGame_Event);
+        ManagerController.Instance.GetRocketController().EndGameEvent += OnEndGame_Event;
 
         ManagerController.Instance.GetRocketController().OnAdFinishedEvent += ContentUpdater_RocketStatusPanel_Text_OnAdFinishedEvent;
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class DisableOnStart : MonoBehaviour {
 
-    private bool m_ff = false;
+    private bool m_disabled = false;
 
 	// Use this for initialization
 	void Start () {
@@ -11,10 +11,10 @@ public class DisableOnStart : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // Turns the object off in its first Update, after Start has run.
-        if (!m_ff)
+        if (!m_disabled)
         {
             this.gameObject.SetActive(false);
-            m_ff = true;
+            m_disabled = true;
         }
 	}
 }

@@ -29,7 +29,7 @@ public class ExplosionViewManager : MonoBehaviour {
 
 		// Cloned after the setters so the copy gets this call's clip and explosion, and it is
 		// parented to the explosion.
-		var instantiated = (GameObject)Instantiate(Blueprint);
+		var instantiated = Instantiate(Blueprint);
 		instantiated.transform.position = position;
 		instantiated.transform.parent = explosion.transform;
 

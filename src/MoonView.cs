@@ -7,7 +7,7 @@ public class MoonView : MonoBehaviour {
 
 	private Transform m_rocketTransform;
 	
-	private bool m_firstFrame;
+	private bool m_rocketCached;
 	private float m_finishGameTimer;
 	private const float FINISH_DURATION = 1;
 	
@@ -32,10 +32,10 @@ public class MoonView : MonoBehaviour {
 	void Update () 
 	{
 		// The rocket transform is fetched once, on the first Update, and reused afterwards.
-		if (!m_firstFrame) 
+		if (!m_rocketCached) 
 		{
 			m_rocketTransform = ManagerController.Instance.GetRocketController().GetRigidBody().transform;
-			m_firstFrame = true;
+			m_rocketCached = true;
 		}
 		// Follows only the rocket's x, keeping its own height and depth.
 		transform.position = new Vector3(m_rocketTransform.position.x,transform.position.y,transform.position.z);
@@ -55,13 +55,12 @@ public class MoonView : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D col)
 	{
 		
-		var col2 = col.gameObject.GetComponent<ActorTypeView>();
+		var actorTypeView = col.gameObject.GetComponent<ActorTypeView>();
 		
-		if(col2!=null)
+		if(actorTypeView!=null)
 		{
-			var col3 = col2;
 			// Only the PLAYER actor starts the timer; re-entering the trigger restarts it.
-			if (col3.GetActorType() == GameTaxonomy.ACTOR_TYPE.PLAYER) {
+			if (actorTypeView.GetActorType() == GameTaxonomy.ACTOR_TYPE.PLAYER) {
 				
 				Debug.LogError ("Finished game. Starting Timer");
 				

@@ -2,7 +2,7 @@ using UnityEngine;
 using Polandball.Code.Controller;
 
 /// <summary>
-/// On a hit in ACTION mode near the rocket, this wraps the object in a new parent layer that faces
+/// On a hit in PLAYING mode near the rocket, this wraps the object in a new parent layer that faces
 /// the player. It also resets the object's scale and restarts the prop animations.
 /// </summary>
 public class NPCRescaleOnCollision : MonoBehaviour
@@ -58,7 +58,7 @@ public class NPCRescaleOnCollision : MonoBehaviour
         float playerX = ManagerController.Instance.GetRocketController().GetPositionX();
         float playerY = ManagerController.Instance.GetRocketController().GetPositionY();
 
-        // If the entering object is more than the radius away, ignore it
+        // If this NPC is more than 1.5 times the radius from the rocket, ignore it
         if (Mathf.Abs(transform.position.x - playerX) > radius * 1.5)
         {
             return;
@@ -79,13 +79,13 @@ public class NPCRescaleOnCollision : MonoBehaviour
 			m_newParent.transform.SetParent(CurrentParent);
 			m_newParent.transform.localPosition = Vector3.zero;
 			// Layers are named by their count, starting at "1".
-			m_newParent.gameObject.name = m_layerNumber.ToString();
+			m_newParent.name = m_layerNumber.ToString();
 
 			// Each layer nests inside the previous one, because the next hit parents to this new
 			// layer.
 			CurrentParent = m_newParent.transform;
 			transform.SetParent(CurrentParent);
-			CurrentParent.transform.localScale = Vector3.one;
+			CurrentParent.localScale = Vector3.one;
 
 			transform.localScale = m_initialScale;
 			

@@ -15,78 +15,78 @@ public class NPCReturnToInitialScale : MonoBehaviour
 	private event DecrementLayerCount FinishedScaleResetEvent;
 
 	private bool m_finishedRescale = false;
-	private bool m_startInitialScale = false;
+	private bool m_squashing = false;
 
 	private Vector3 m_initialScale;
-	private Vector3 m_temp;
+	private Vector3 m_scale;
 
 	private const float RESCALE_SPEED = 0.6f;
-	private const float INITIAL_SCALE_SPEED = 1.9f;
+	private const float SQUASH_SPEED = 1.9f;
 	private void OnEnable()
 	{
 		// Added on every enable and never removed, so after n enables a single finish decrements n
 		// times. The counter does not go below 0.
-		FinishedScaleResetEvent += new DecrementLayerCount(MainSprite.DecrementLayerNumber);
+		FinishedScaleResetEvent += MainSprite.DecrementLayerNumber;
 		m_finishedRescale = false;
-		m_startInitialScale = true;
+		m_squashing = true;
         // The target is always one, not the scale at enable.
         m_initialScale = Vector3.one;
 	}
 
     private void Update()
     {
-        m_temp = transform.localScale;
-		if(m_startInitialScale)
+        m_scale = transform.localScale;
+		if(m_squashing)
 		{
-			if(m_temp.x < m_scaledCollision.x)
+			if(m_scale.x < m_scaledCollision.x)
 			{
-				m_temp.x += INITIAL_SCALE_SPEED * Time.deltaTime;
+				m_scale.x += SQUASH_SPEED * Time.deltaTime;
 			}
-			if(m_temp.x > m_scaledCollision.x)
+			if(m_scale.x > m_scaledCollision.x)
 			{
-				m_temp.x = m_scaledCollision.x;
+				m_scale.x = m_scaledCollision.x;
 			}
 
-			if(m_temp.y > m_scaledCollision.y)
+			if(m_scale.y > m_scaledCollision.y)
 			{
-				m_temp.y -= INITIAL_SCALE_SPEED * Time.deltaTime;
+				m_scale.y -= SQUASH_SPEED * Time.deltaTime;
 			}
-			if(m_temp.y < m_scaledCollision.y)
+			if(m_scale.y < m_scaledCollision.y)
 			{
-				m_temp.y = m_scaledCollision.y;
+				m_scale.y = m_scaledCollision.y;
 			}
 
 			// Exact equality holds because the clamps above snap each axis onto the target.
-			if(m_temp == m_scaledCollision)
+			if(m_scale == m_scaledCollision)
 			{
-				m_startInitialScale = false;
+				m_squashing = false;
 			}
 		}
 		else
 		{
 			if(!m_finishedRescale)
 			{
-				if(m_temp.x > m_initialScale.x)
+				if(m_scale.x > m_initialScale.x)
 				{
-					m_temp.x -= RESCALE_SPEED * Time.deltaTime;
+					m_scale.x -= RESCALE_SPEED * Time.deltaTime;
 				}
 
-				if(m_temp.x < m_initialScale.x)
+				if(m_scale.x < m_initialScale.x)
 				{
-					m_temp.x = m_initialScale.x;
+					m_scale.x = m_initialScale.x;
 				}
 
-				if(m_temp.y < m_initialScale.y)
+				if(m_scale.y < m_initialScale.y)
 				{
-					m_temp.y += RESCALE_SPEED * Time.deltaTime;
+					m_scale.y += RESCALE_SPEED * Time.deltaTime;
 				}
 
-				if(m_temp.y > m_initialScale.y)
+				if(m_scale.y > m_initialScale.y)
 				{
-					m_temp.y = m_initialScale.y;
+					m_scale.y = m_initialScale.y;
 				}
 
-				if(m_temp == m_initialScale)
+				if(m_scale == m_initialScale)
 				{
 					FinishedScaleResetEvent();
 					m_finishedRescale = true;
@@ -95,6 +95,6 @@ public class NPCReturnToInitialScale : MonoBehaviour
 			}
 		}
 
-        transform.localScale = m_temp;
+        transform.localScale = m_scale;
     }
 }

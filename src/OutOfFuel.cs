@@ -37,7 +37,7 @@ public class OutOfFuel : MonoBehaviour
         if (m_show && ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.PLAYING)
         {
             
-            // Each warning stays visible for 1.5 s during ACTION.
+            // Each warning stays visible for 1.5 s while PLAYING.
             if (Time.time - m_prevTime > m_duration)
             {
                 gameObject.SetActive(false);
@@ -54,23 +54,23 @@ public class OutOfFuel : MonoBehaviour
     void OutOfFuel_OnTotalFuelEvent(float fuel)
     {
         // The fraction of total fuel. Example: 30 of 100 gives 0.3.
-        float threshold = fuel / ManagerController.Instance.GetRocketController().GetTotalFuel();
+        float fuelFraction = fuel / ManagerController.Instance.GetRocketController().GetTotalFuel();
 
         // At half or more, all warnings are reset so they can fire again.
-        if (threshold >= 0.5f)
+        if (fuelFraction >= 0.5f)
         {
             fuel_half = false;
             m_show = false;
             fuel_deplete = false;
             gameObject.SetActive(false);
         }
-        else if (threshold >= 0.2f && threshold < 0.5f && fuel_deplete)
+        else if (fuelFraction >= 0.2f && fuelFraction < 0.5f && fuel_deplete)
         {
             fuel_deplete = false;
             m_show = false;
             gameObject.SetActive(false);
         } 
-        else if (threshold < 0.5f && !fuel_half)
+        else if (fuelFraction < 0.5f && !fuel_half)
         {
             fuel_half = true;
             m_show = true;
@@ -79,7 +79,7 @@ public class OutOfFuel : MonoBehaviour
             m_prevTime = Time.time;
             gameObject.SetActive(true);
         }
-        else if (threshold < 0.2f && !fuel_deplete)
+        else if (fuelFraction < 0.2f && !fuel_deplete)
         {
             m_show = true;
             fuel_deplete = true;
@@ -88,7 +88,7 @@ public class OutOfFuel : MonoBehaviour
             m_prevTime = Time.time;
             gameObject.SetActive(true);
         }
-        else if (threshold < 0)
+        else if (fuelFraction < 0)
         {
             m_text.text = "Out of fuel";
             m_text.color = Color.red;

@@ -10,8 +10,8 @@ public class ParachuteView : MonoBehaviour
 {
 	private Transform m_Tr;
 
-    private Vector3 m_initialScale = new Vector3(1, 1, 1);
-    private Vector3 m_temp;
+    private Vector3 m_fullScale = new Vector3(1, 1, 1);
+    private Vector3 m_scale;
 
 	private float m_minScaleSpeed = .5f;
 	private float m_maxScaleSpeed = 1.15f;
@@ -24,31 +24,31 @@ public class ParachuteView : MonoBehaviour
         m_Tr = transform;
         m_Tr.up = Vector3.up;
         // z stays 1 while x and y start from 0.
-        m_Tr.localScale = new Vector3(0, 0, 1); ;
+        m_Tr.localScale = new Vector3(0, 0, 1);
     }
 
     private void Update()
     {
 		if(m_scaleOn)
 		{
-			m_temp = m_Tr.localScale;
+			m_scale = m_Tr.localScale;
 
-			m_temp.x += UnityEngine.Random.Range(m_minScaleSpeed, m_maxScaleSpeed) * Time.deltaTime;
-			if(m_temp.x > m_initialScale.x)
+			m_scale.x += UnityEngine.Random.Range(m_minScaleSpeed, m_maxScaleSpeed) * Time.deltaTime;
+			if(m_scale.x > m_fullScale.x)
 			{
-				m_temp.x = m_initialScale.x;
+				m_scale.x = m_fullScale.x;
 			}
 
-			m_temp.y += UnityEngine.Random.Range(m_minScaleSpeed, m_maxScaleSpeed) * Time.deltaTime;
-			if(m_temp.y > m_initialScale.y)
+			m_scale.y += UnityEngine.Random.Range(m_minScaleSpeed, m_maxScaleSpeed) * Time.deltaTime;
+			if(m_scale.y > m_fullScale.y)
 			{
-				m_temp.y = m_initialScale.y;
+				m_scale.y = m_fullScale.y;
 			}
 			
-			m_Tr.localScale = m_temp;
+			m_Tr.localScale = m_scale;
 
             // Exact equality holds because each axis is clamped onto 1.
-            if (m_temp == m_initialScale)
+            if (m_scale == m_fullScale)
             {
                 m_scaleOn = false;
             }

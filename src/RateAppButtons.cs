@@ -26,8 +26,7 @@ public class RateAppButtons : MonoBehaviour
 	public void OnRateLater()
 	{
 		// Moves the next rate prompt three turns ahead, for example turn 7 schedules turn 10.
-		int newCount = ManagerController.Instance.GetUpgradeController().GetTurnNumber();
-		ManagerController.Instance.GetUpgradeController().UpdateStatus(GameTaxonomy.PLAYER_STATUS.TURN_RATE, (newCount + 3));
+		ManagerController.Instance.GetUpgradeController().UpdateStatus(GameTaxonomy.PLAYER_STATUS.TURN_RATE, ManagerController.Instance.GetUpgradeController().GetTurnNumber() + 3);
 	}
 	
 	public void OnDontRate()

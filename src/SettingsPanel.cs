@@ -13,8 +13,8 @@ public class SettingsPanel : MonoBehaviour {
 	void Start () {
         // True only in Android and iOS players. Elsewhere the graphics-details button is moved
         // down 0.8 units each time Start runs.
-        bool platform = Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
-        if (!platform && Settings == GameTaxonomy.PLAYER_SETTINGS.GRAPHICS_DETAILS)
+        bool isMobile = Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
+        if (!isMobile && Settings == GameTaxonomy.PLAYER_SETTINGS.GRAPHICS_DETAILS)
             transform.position = transform.position - new Vector3(0, 0.8f, 0);
         Text.text = ManagerController.Instance.GetSettingsController().GetSettings_String_Button(Settings);
         // Only the graphics-details button writes AdditionalText; for other settings that field is

@@ -12,7 +12,7 @@ public class Story1 : MonoBehaviour
     private GameObject Text;
     private bool start_story;
     private float polandY;
-    private float next_frame;
+    private float framesAtTop;
 	// Use this for initialization
 	void Start () 
     {
@@ -34,15 +34,15 @@ public class Story1 : MonoBehaviour
             }
             else
             {
-                if (next_frame == 0)
+                if (framesAtTop == 0)
                 {
                     Text.SetActive(true);
                 }
-                if (next_frame == 50)
+                if (framesAtTop == 50)
                 {
                     gameObject.SetActive(false);
                 }
-                next_frame++;
+                framesAtTop++;
             }
         }
        

@@ -8,7 +8,7 @@ public class WingsSettings : MonoBehaviour {
     [SerializeField] private Material defaultMaterial;
     [SerializeField] private Material WingsMaterial;
     private bool change =false;
-    private int type;
+    private int graphicsDetails;
 
 	// Use this for initialization
 	void Start () {
@@ -19,10 +19,10 @@ public class WingsSettings : MonoBehaviour {
         else if(ManagerController.Instance.GetSettingsController().GetGraphicsDetails() == 1) { changeMediumMaterials.material = defaultMaterial; }
     }
 
-    private void WingsSettings_OnChangeGraphicsDetails(int type)
+    private void WingsSettings_OnChangeGraphicsDetails(int level)
     {
         // The change is only recorded here and applied in the next Update.
-        this.type = type;
+        this.graphicsDetails = level;
         this.change = true;
        
     }
@@ -32,7 +32,7 @@ public class WingsSettings : MonoBehaviour {
         // Level 2 gives the low renderer WingsMaterial, and levels 0 and 1 give it
         // defaultMaterial. The medium renderer is never changed here, and change stays set while
         // the low renderer is null.
-        if (type == 2)
+        if (graphicsDetails == 2)
         {
             if (change)
                 if (changeLowMaterials != null)
@@ -42,7 +42,7 @@ public class WingsSettings : MonoBehaviour {
                 }
                 
         }
-        else if (type == 0 || type == 1)
+        else if (graphicsDetails == 0 || graphicsDetails == 1)
             if (change)
                 if (changeLowMaterials != null)
                 {
