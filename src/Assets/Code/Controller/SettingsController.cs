@@ -146,7 +146,7 @@ namespace Assets.Code.Controller
 					// On desktop, indices 0 and 1 are sent as INPUT_TYPE values 3 and 4. These are
 					// the values labelled keyboard only and mouse and keyboard in
 					// GetSettings_String_Button.
-					OnChangeInputType((GameTaxonomy.INPUT_TYPE)(mobilePlatform ? 0 : 3));
+					OnChangeInputType(mobilePlatform ? GameTaxonomy.INPUT_TYPE.ARROWS_PHONE : GameTaxonomy.INPUT_TYPE.KEYBOARD);
 				}
 				
 				return mobilePlatform ? "Input: Arrows" : PC_KEYBOARD_ONLY_DESCRIPTION;
@@ -155,7 +155,7 @@ namespace Assets.Code.Controller
 				m_cache_Input = 1;
 				if(OnChangeInputType != null)
 				{
-					OnChangeInputType((GameTaxonomy.INPUT_TYPE)(mobilePlatform ? 1 : 4));
+					OnChangeInputType(mobilePlatform ? GameTaxonomy.INPUT_TYPE.TOUCHSCREEN : GameTaxonomy.INPUT_TYPE.KEYBOARD_MOUSE);
 				}
 				return mobilePlatform ? "Input: Touchscreen" : PC_MOUSE_AND_KEYBOARD_DESCRIPTION;
 			case 2:
@@ -218,9 +218,9 @@ namespace Assets.Code.Controller
 					return mobilePlatform ? "Input: Touchscreen" : PC_MOUSE_AND_KEYBOARD_DESCRIPTION;
 				case 2:
 					return mobilePlatform ? "Input: Accelerometer" : PC_MOUSE_AND_KEYBOARD_DESCRIPTION;
-				case 3:
+				case (int)GameTaxonomy.INPUT_TYPE.KEYBOARD:
 					return PC_KEYBOARD_ONLY_DESCRIPTION;
-				case 4:
+				case (int)GameTaxonomy.INPUT_TYPE.KEYBOARD_MOUSE:
 					return PC_MOUSE_AND_KEYBOARD_DESCRIPTION;
 				default:
 					return string.Empty;
@@ -228,8 +228,8 @@ namespace Assets.Code.Controller
 			}
 			else
 			{
-				bool type = GetSettings(settings);
-				return GetSettingsString(settings , type);
+				bool isOn = GetSettings(settings);
+				return GetSettingsString(settings , isOn);
 			}
 		}
 
@@ -241,9 +241,9 @@ namespace Assets.Code.Controller
 		{
 
 			GameTaxonomy.PLAYER_SETTINGS settings = GameTaxonomy.PLAYER_SETTINGS.MUSIC;
-			bool newSetting = GetSettings(settings);
+			bool isMusicOn = GetSettings(settings);
 			
-			TriggerEvent(settings , newSetting);
+			TriggerEvent(settings , isMusicOn);
 		}
 		
 		/// <summary>
@@ -272,9 +272,9 @@ namespace Assets.Code.Controller
 			{
 				if(load == 0)
 				{
-					load = 3;
+					load = (int)GameTaxonomy.INPUT_TYPE.KEYBOARD;
 				}else{
-					load = 4;
+					load = (int)GameTaxonomy.INPUT_TYPE.KEYBOARD_MOUSE;
 				}
 			}
 
@@ -287,28 +287,28 @@ namespace Assets.Code.Controller
 		}
 
 
-		private string GetSettingsString(GameTaxonomy.PLAYER_SETTINGS settings , bool type)
+		private string GetSettingsString(GameTaxonomy.PLAYER_SETTINGS settings , bool isOn)
 		{
 			switch (settings)
 			{
 			case GameTaxonomy.PLAYER_SETTINGS.SFX:
-				return type ? "SFX: On" : "SFX: Off";
+				return isOn ? "SFX: On" : "SFX: Off";
 			case GameTaxonomy.PLAYER_SETTINGS.MUSIC:
-				return type ? "Music: On" : "Music: Off";
+				return isOn ? "Music: On" : "Music: Off";
 			case GameTaxonomy.PLAYER_SETTINGS.RADAR:
-				return type ? "RADAR: On" : "RADAR: Off";
+				return isOn ? "RADAR: On" : "RADAR: Off";
 			default:
 				return string.Empty;
 			}
 		}
 
-		private void TriggerEvent(GameTaxonomy.PLAYER_SETTINGS settings , bool type)
+		private void TriggerEvent(GameTaxonomy.PLAYER_SETTINGS settings , bool isOn)
 		{
 
 			if(settings == GameTaxonomy.PLAYER_SETTINGS.MUSIC)
 			{
 				if(OnChangeAudioMusic != null)
-					OnChangeAudioMusic(type);
+					OnChangeAudioMusic(isOn);
 			}
 		}
 	}

@@ -132,17 +132,17 @@ namespace Polandball.Code.Model
 		/// To swap a part, remove the old index before adding the new one, or both parts are
 		/// counted. The Item properties change only after ResetItemValues.
 		/// </summary>
-		public void RemoveItem(GameTaxonomy.PLAYER_ITEMS upgrade, int item_index)
+		public void RemoveItem(GameTaxonomy.PLAYER_ITEMS item, int item_index)
 		{
 
 			Upgrade selectedUpgrade = null;
 			try
 			{
-				selectedUpgrade = m_seeds.g_PlayerUpgradesMap[upgrade][item_index];
+				selectedUpgrade = m_seeds.g_PlayerUpgradesMap[item][item_index];
 			}
 			catch (IndexOutOfRangeException e)
 			{
-				Debug.LogError("Out of range for: " + upgrade + " item index:" + item_index + " " + e.Message);
+				Debug.LogError("Out of range for: " + item + " item index:" + item_index + " " + e.Message);
 				throw new Exception("Out of range", e);
 			}
 
@@ -156,7 +156,7 @@ namespace Polandball.Code.Model
 							m_InitialArmor -= property.Value;
 							break;
 						case GameTaxonomy.UPGRADES_PROPERTIES.THRUST_UPGRADE_PROPERTY:
-							if (upgrade == GameTaxonomy.PLAYER_ITEMS.BOOSTER)
+							if (item == GameTaxonomy.PLAYER_ITEMS.BOOSTER)
 							{
 								BoostersThrust -= property.Value;
 							}
@@ -188,7 +188,7 @@ namespace Polandball.Code.Model
 			else
 			{
 
-				Debug.LogError("Selected Item is null" + upgrade);
+				Debug.LogError("Selected Item is null" + item);
 			}
 		}
 
@@ -315,8 +315,8 @@ namespace Polandball.Code.Model
 							// The difference is rounded to two decimals before the zero test, so
 							// tiny float differences show no delta. For example, 12.5 against 10
 							// gives 2.5.
-							float compare = (float)Math.Round(property.Value - prop.Value, 2);
-							if (Math.Abs(compare) < 1e-08f) { message += GetPropertyText(property.Property) + ": " + property.Value + "\n"; }
+							float difference = (float)Math.Round(property.Value - prop.Value, 2);
+							if (Math.Abs(difference) < 1e-08f) { message += GetPropertyText(property.Property) + ": " + property.Value + "\n"; }
 							else
 							{
 								// For weight and drag a higher value is worse, so an increase is
@@ -324,27 +324,27 @@ namespace Polandball.Code.Model
 								if (prop.Property == GameTaxonomy.UPGRADES_PROPERTIES.WEIGHT_UPGRADE_PROPERTY
 									|| prop.Property == GameTaxonomy.UPGRADES_PROPERTIES.DRAG_UPGRADE_PROPERTY)
 								{
-									if (compare > 0)
+									if (difference > 0)
 									{
 										// A negative difference carries its own minus sign, so
 										// only positive ones get a "+".
-										message += GetPropertyText(property.Property) + ": " + property.Value + "<color=#ff0000ff> (+" + compare + ")</color>\n";//Red
+										message += GetPropertyText(property.Property) + ": " + property.Value + "<color=#ff0000ff> (+" + difference + ")</color>\n";//Red
 									}
 									else
 									{
-										message += GetPropertyText(property.Property) + ": " + property.Value + "<color=#00f500ff> (" + compare + ")</color>\n";//Green
+										message += GetPropertyText(property.Property) + ": " + property.Value + "<color=#00f500ff> (" + difference + ")</color>\n";//Green
 
 									}
 								}
 								else
 								{
-									if (compare > 0)
+									if (difference > 0)
 									{
-										message += GetPropertyText(property.Property) + ": " + property.Value + "<color=#00f500ff> (+" + compare + ")</color>\n";//Green
+										message += GetPropertyText(property.Property) + ": " + property.Value + "<color=#00f500ff> (+" + difference + ")</color>\n";//Green
 									}
 									else
 									{
-										message += GetPropertyText(property.Property) + ": " + property.Value + "<color=#ff0000ff> (" + compare + ")</color>\n";//Red
+										message += GetPropertyText(property.Property) + ": " + property.Value + "<color=#ff0000ff> (" + difference + ")</color>\n";//Red
 
 									}
 								}
@@ -467,8 +467,7 @@ namespace Polandball.Code.Model
 				Debug.LogError("Model does not exist for current upgrade");
 				return -1;
 			}
-			int value = m_seeds.g_PlayerUpgradesMap[item][item_index].Price;
-			return value;
+			return m_seeds.g_PlayerUpgradesMap[item][item_index].Price;
 		}
 
 		/// <summary>

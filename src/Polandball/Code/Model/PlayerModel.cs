@@ -171,7 +171,7 @@ namespace Polandball.Code.Model {
             m_TotalDistance = 5000;
 
             // creamos los receivers
-            m_StatusComponent.OnChangeEvent += new ChangeDelegate<GameTaxonomy.PLAYER_STATUS>(UpdateStatusEvent);
+            m_StatusComponent.OnChangeEvent += UpdateStatusEvent;
             
 		}
 
@@ -264,8 +264,7 @@ namespace Polandball.Code.Model {
 		public float TotalFuel {
 			get 
 			{				
-				float x = m_itemsModel.ItemFuel * m_attributeModel.FuelAttributesPercentage/100;
-				return x;
+				return m_itemsModel.ItemFuel * m_attributeModel.FuelAttributesPercentage/100;
 			}
 		}
 		
@@ -303,7 +302,7 @@ namespace Polandball.Code.Model {
 		
 		
 		/*
-		 * TotalWindFrontal
+		 * TotalAerodinamicityDrag
 		 * 
 		 * Determina el coeficiente aerodinamico frontal 
 		 * 

@@ -14,12 +14,12 @@ namespace Assets.Code.Model.Components
 		public SettingsComponent(ISaveActions<GameTaxonomy.PLAYER_SETTINGS, XMLPrimitive[]> xml) : base(xml)
 		{
 		}
-		public override bool Update(GameTaxonomy.PLAYER_SETTINGS status, int value)
+		public override bool Update(GameTaxonomy.PLAYER_SETTINGS setting, int value)
 		{
 			// Saving comes before the event, so the value is stored even if a change handler
 			// throws.
-			SaveXML(status, value);
-			return UpdateModel(status, value);
+			SaveXML(setting, value);
+			return UpdateModel(setting, value);
 		}
 
 		/// <summary>

@@ -13,12 +13,12 @@ namespace Assets.Code.Model.Components
 		{
 		}
 
-		public override bool Update(GameTaxonomy.TUTORIALS status, int value)
+		public override bool Update(GameTaxonomy.TUTORIALS tutorial, int value)
 		{
 			// Saving comes before the event, so the value is stored even if a change handler
 			// throws.
-			SaveXML(status, value);
-			return UpdateModel(status, value);
+			SaveXML(tutorial, value);
+			return UpdateModel(tutorial, value);
 		}
 
 		/// <summary>

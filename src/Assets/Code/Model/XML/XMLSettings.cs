@@ -47,20 +47,20 @@ namespace Assets.Code.Model.XML
 
         public XMLPrimitive[] LoadAll()
         {
-            foreach (GameTaxonomy.PLAYER_SETTINGS a in System.Enum.GetValues(typeof(GameTaxonomy.PLAYER_SETTINGS)))
+            foreach (GameTaxonomy.PLAYER_SETTINGS setting in System.Enum.GetValues(typeof(GameTaxonomy.PLAYER_SETTINGS)))
             {
-                if (a == GameTaxonomy.PLAYER_SETTINGS.NONE)
+                if (setting == GameTaxonomy.PLAYER_SETTINGS.NONE)
                 {
                     continue;
                 }
-				if(PlayerPrefs.HasKey(a.ToString()))
+				if(PlayerPrefs.HasKey(setting.ToString()))
 				{
-                	m_settingsModel[a] = PlayerPrefs.GetInt(a.ToString());
+                	m_settingsModel[setting] = PlayerPrefs.GetInt(setting.ToString());
 				}
 				else
 				{
 					// A missing key reads as 0, not as the default MandatoryFileCheck would set.
-					m_settingsModel[a] = 0;
+					m_settingsModel[setting] = 0;
 				}
             }
 

@@ -33,12 +33,12 @@ namespace Polandball.Code.Model.Components {
 			if (index < this.GetMapDictionary () [attribute].Length) {
 
 				this.GetIndexDictionary () [attribute] = index;
-				Attribute t = this.GetMapDictionary () [attribute] [index];
+				Attribute level = this.GetMapDictionary () [attribute] [index];
 
 				// Raised before OnEventChange, so change listeners see the new percentage already
 				// set.
 				if (this.OnChangePlayerAttributeEvent != null) {
-					this.OnChangePlayerAttributeEvent (attribute, t.Value);
+					this.OnChangePlayerAttributeEvent (attribute, level.Value);
 				}
 
 				OnEventChange(attribute, index);

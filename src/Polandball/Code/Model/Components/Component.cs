@@ -23,7 +23,7 @@ namespace Polandball.Code.Model.Components
 		public event ChangeDelegate<T> OnChangeEvent;
 		public event ChangeDelegate<T> OnSaveEvent;
 
-		public abstract bool Update(T upgrade, int index);
+		public abstract bool Update(T component, int index);
 		public abstract bool UpdateModel(T component, int index);
 
 
@@ -55,15 +55,15 @@ namespace Polandball.Code.Model.Components
 				foreach (Polandball.Model.XML.XMLPrimitive item in array) {
 
 					// Enum.Parse throws on a stored name that is not a member of T.
-					T temp = (T)Enum.Parse(typeof(T), item.Name);
+					T key = (T)Enum.Parse(typeof(T), item.Name);
 
 					// Rejects values below -1. Entries applied before it stay applied.
-					if (Convert.ToInt32(temp).CompareTo(-1) < 0)
+					if (Convert.ToInt32(key) < -1)
 					{
 						Debug.LogError(item.Name + " does not exist; Check UpdateAttributesOnStart() method from XMLModel.cs" );
 						return false;
 					}
-					UpdateModel(temp, (int)item.Index);
+					UpdateModel(key, item.Index);
 
 				}
 

@@ -4,8 +4,9 @@ namespace Polandball.Code.Model.Driver
 {
 	/// <summary>
 	/// Moves the rocket's Rigidbody2D each physics step from the model's forces: engine thrust
-	/// along the rocket's up while there is fuel and no brake, boosters, weight and air drag; the
-	/// axis turns it by the handling. The forces of the last step stay in the model.
+	/// along the rocket's up while there is fuel and no brake (or the boosters fire), boosters,
+	/// weight and air drag; the axis turns it by the handling. The forces of the last step stay
+	/// in the model.
 	/// </summary>
 	public class RocketPhysics
 	{
@@ -64,7 +65,7 @@ namespace Polandball.Code.Model.Driver
 			float angle = m_RigidBody.rotation * Mathf.Deg2Rad;
 			Vector2 up = new Vector2(-Mathf.Sin(angle), Mathf.Cos(angle));
 
-			// the brake cuts the engine, which is why it burns no fuel; boosters still fire
+			// unless the boosters fire, the brake cuts the engine, which is why it burns no fuel
 			float thrust = 0;
 			if (m_Model.CurrentFuel > 0 && (!brake || useBoosters))
 			{

@@ -19,7 +19,7 @@ namespace Polandball.Code.Model.Interfaces
 		IComponent<GameTaxonomy.PLAYER_ITEMS, Upgrade> ItemsComponent { get; }
 
 		void UpdateModelOnStart();
-		void RemoveItem(GameTaxonomy.PLAYER_ITEMS upgrade, int item_index);
+		void RemoveItem(GameTaxonomy.PLAYER_ITEMS item, int item_index);
 		void AddItem(GameTaxonomy.PLAYER_ITEMS item, int item_index);
 		void ResetItemValues();
 		bool Reset();

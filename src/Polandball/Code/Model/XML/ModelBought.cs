@@ -11,7 +11,7 @@ namespace Polandball.Code.Model.XML {
     /// </summary>
     class ModelBought : ISaveActions<GameTaxonomy.UPGRADE_MODELS, Dictionary<GameTaxonomy.UPGRADE_MODELS, int>> {
 
-        private const string m_str = "_bought";
+        private const string BOUGHT_SUFFIX = "_bought";
         private Dictionary<GameTaxonomy.UPGRADE_MODELS, int> m_UpgradeModel;
         private Dictionary<GameTaxonomy.UPGRADE_MODELS, int> m_InitialModels;
 
@@ -26,7 +26,7 @@ namespace Polandball.Code.Model.XML {
 
         public bool Save(GameTaxonomy.UPGRADE_MODELS model, int value) {
 
-            PlayerPrefs.SetInt(model.ToString() + m_str, value);
+            PlayerPrefs.SetInt(model.ToString() + BOUGHT_SUFFIX, value);
             m_UpgradeModel[model] = value;
 
             PlayerPrefs.Save();
@@ -44,8 +44,8 @@ namespace Polandball.Code.Model.XML {
 
             foreach (GameTaxonomy.UPGRADE_MODELS model in Enum.GetValues(typeof(GameTaxonomy.UPGRADE_MODELS))) {
 
-                if (PlayerPrefs.HasKey(model.ToString() + m_str)) {
-                    m_UpgradeModel[model] = PlayerPrefs.GetInt(model.ToString() + m_str);
+                if (PlayerPrefs.HasKey(model.ToString() + BOUGHT_SUFFIX)) {
+                    m_UpgradeModel[model] = PlayerPrefs.GetInt(model.ToString() + BOUGHT_SUFFIX);
                 }
                 else {
                     m_UpgradeModel[model] = 0;
@@ -74,7 +74,7 @@ namespace Polandball.Code.Model.XML {
                 if  ( model == GameTaxonomy.UPGRADE_MODELS.NONE ) continue;
 
                 // Delete all playerprefs
-                PlayerPrefs.SetInt(model.ToString() + m_str, 0);
+                PlayerPrefs.SetInt(model.ToString() + BOUGHT_SUFFIX, 0);
                 m_UpgradeModel[model] =0;
             }
 
@@ -95,10 +95,10 @@ namespace Polandball.Code.Model.XML {
                     // GetInt yields 0 for a missing key, so an absent key and a stored 0 both
                     // count as unset. A listed model that was saved as 0 is restored to its
                     // initial value on every check.
-                    int valueA = PlayerPrefs.GetInt(pair.Key.ToString()+ m_str);
+                    int storedValue = PlayerPrefs.GetInt(pair.Key.ToString()+ BOUGHT_SUFFIX);
 
-                    if ( valueA == 0 ) {
-                        PlayerPrefs.SetInt(pair.Key.ToString() + m_str, pair.Value);     
+                    if ( storedValue == 0 ) {
+                        PlayerPrefs.SetInt(pair.Key.ToString() + BOUGHT_SUFFIX, pair.Value);     
                         NeedSave = true;
                     }
                 }

@@ -49,19 +49,19 @@ namespace Polandball.Code.Model.XML
         /// </summary>
         public XMLPrimitive[] LoadAll()
         {
-            foreach (GameTaxonomy.PLAYER_STATUS a in System.Enum.GetValues(typeof(GameTaxonomy.PLAYER_STATUS)))
+            foreach (GameTaxonomy.PLAYER_STATUS status in System.Enum.GetValues(typeof(GameTaxonomy.PLAYER_STATUS)))
             {
-                if (a == GameTaxonomy.PLAYER_STATUS.NONE)
+                if (status == GameTaxonomy.PLAYER_STATUS.NONE)
                 {
                     continue;
                 }
-				if(PlayerPrefs.HasKey(a.ToString()))
+				if(PlayerPrefs.HasKey(status.ToString()))
 				{
-                	m_statusModel[a] = PlayerPrefs.GetInt(a.ToString());
+                	m_statusModel[status] = PlayerPrefs.GetInt(status.ToString());
 				}
 				else
 				{
-					m_statusModel[a] = 0;
+					m_statusModel[status] = 0;
 				}
             }
 
@@ -95,15 +95,15 @@ namespace Polandball.Code.Model.XML
 			m_statusModel.Clear ();
 			m_statusModel = new Dictionary<GameTaxonomy.PLAYER_STATUS, int> ();
 
-			foreach (GameTaxonomy.PLAYER_STATUS a in System.Enum.GetValues(typeof(GameTaxonomy.PLAYER_STATUS)))
+			foreach (GameTaxonomy.PLAYER_STATUS status in System.Enum.GetValues(typeof(GameTaxonomy.PLAYER_STATUS)))
 			{
-				if (a == GameTaxonomy.PLAYER_STATUS.NONE)
+				if (status == GameTaxonomy.PLAYER_STATUS.NONE)
 				{
 					continue;
 				}
 
-				PlayerPrefs.SetInt(a.ToString(), 0);
-				m_statusModel[a] = 0;
+				PlayerPrefs.SetInt(status.ToString(), 0);
+				m_statusModel[status] = 0;
 			}
             PlayerPrefs.SetInt(GameTaxonomy.PLAYER_STATUS.MONEY.ToString(), 1000);
             m_statusModel[GameTaxonomy.PLAYER_STATUS.MONEY] = 1000;

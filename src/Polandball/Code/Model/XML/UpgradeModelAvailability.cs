@@ -23,10 +23,10 @@ namespace Polandball.Code.Model.XML {
             LoadAll();
         }
 
-        public bool Save(GameTaxonomy.UPGRADE_MODELS attribute, int value) {
+        public bool Save(GameTaxonomy.UPGRADE_MODELS model, int value) {
 
-            PlayerPrefs.SetInt(attribute.ToString(), value);
-            m_UpgradeModel[attribute] = value;
+            PlayerPrefs.SetInt(model.ToString(), value);
+            m_UpgradeModel[model] = value;
 
             PlayerPrefs.Save();
 
@@ -94,9 +94,9 @@ namespace Polandball.Code.Model.XML {
                 foreach (KeyValuePair<GameTaxonomy.UPGRADE_MODELS, int> pair in m_InitialModels) {
                     // Missing keys read as 0, so an initial model stored as 0 is rewritten with
                     // its initial value.
-                    int valueA = PlayerPrefs.GetInt(pair.Key.ToString());
+                    int storedValue = PlayerPrefs.GetInt(pair.Key.ToString());
 
-                    if (valueA == 0 ) {
+                    if (storedValue == 0 ) {
                         PlayerPrefs.SetInt(pair.Key.ToString(), pair.Value);     
                         NeedSave = true;
                     }

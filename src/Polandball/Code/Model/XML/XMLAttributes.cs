@@ -47,7 +47,7 @@ namespace Polandball.Code.Model.XML {
 
             XmlElement elemRoot = root["Attributes"];
 
-            System.Boolean Created = false;
+            bool hasSaved = false;
             foreach (XmlNode node in elemRoot.ChildNodes) {
 
                 // Every Attribute with a matching name and an Index child is updated, duplicates
@@ -57,7 +57,7 @@ namespace Polandball.Code.Model.XML {
 
                     if (itemIndex != null) {
                         itemIndex.InnerText = value.ToString();
-                        Created = true;
+                        hasSaved = true;
                     }
                 }
             }
@@ -66,7 +66,7 @@ namespace Polandball.Code.Model.XML {
             // Returns false when no matching node was found, and the file is not written. An
             // existing file that lacks this attribute is never repaired, since the check only
             // rebuilds an absent file.
-            if (!Created) {
+            if (!hasSaved) {
                 elemRoot = null;
                 root = null;
                 return false;
@@ -164,15 +164,15 @@ namespace Polandball.Code.Model.XML {
 
                     if (attribs == GameTaxonomy.PLAYER_ATTRIBUTES.NONE) continue;
 
-                    XmlElement trackNode = m_XML_Document.CreateElement(string.Empty, "Attribute", string.Empty);
-                    trackNode.SetAttribute("name", attribs.ToString());
+                    XmlElement attributeNode = m_XML_Document.CreateElement(string.Empty, "Attribute", string.Empty);
+                    attributeNode.SetAttribute("name", attribs.ToString());
 
-                    elemAttribute.AppendChild(trackNode);
+                    elemAttribute.AppendChild(attributeNode);
 
-                    XmlElement trackName = m_XML_Document.CreateElement(string.Empty, "Index", string.Empty);
-                    XmlText trackNameText = m_XML_Document.CreateTextNode("0");
-                    trackName.AppendChild(trackNameText);
-                    trackNode.AppendChild(trackName);
+                    XmlElement indexNode = m_XML_Document.CreateElement(string.Empty, "Index", string.Empty);
+                    XmlText indexText = m_XML_Document.CreateTextNode("0");
+                    indexNode.AppendChild(indexText);
+                    attributeNode.AppendChild(indexNode);
                 }
 
                 m_XML_Document.Save(m_path);

@@ -35,7 +35,7 @@ namespace Polandball.Code.Model.XML
         /// the whole file. Returns false and writes nothing when no such entry with an Index child
         /// exists.
         /// </summary>
-        public bool Save(GameTaxonomy.PLAYER_ITEMS upgrade, int value)
+        public bool Save(GameTaxonomy.PLAYER_ITEMS item, int value)
         {
             // Builds the default file first, so the Load below finds one on a first save.
             MandatoryFileCheck();
@@ -46,7 +46,7 @@ namespace Polandball.Code.Model.XML
 
 			foreach (XmlNode node in upg.ChildNodes) 
 			{
-				if (node.Attributes ["name"] != null && node.Attributes ["name"].Value == upgrade.ToString ()) 
+				if (node.Attributes ["name"] != null && node.Attributes ["name"].Value == item.ToString ()) 
 				{
 					XmlElement index = node ["Index"];
 
@@ -84,9 +84,9 @@ namespace Polandball.Code.Model.XML
 			XmlSerializer mySerializer = new XmlSerializer(typeof(XMLItems));
 			using (FileStream myFileStream = new FileStream(m_path, FileMode.Open))
 			{
-				var temp = (mySerializer.Deserialize(myFileStream) as XMLItems);
+				var data = (mySerializer.Deserialize(myFileStream) as XMLItems);
 
-				foreach(XMLPrimitive u in temp.m_Upgrades)
+				foreach(XMLPrimitive u in data.m_Upgrades)
 				{
 					if(u.Name == node.ToString())
 					{
@@ -103,8 +103,8 @@ namespace Polandball.Code.Model.XML
 			XmlSerializer mySerializer = new XmlSerializer(typeof(XMLItems));
 			using (FileStream myFileStream = new FileStream(m_path, FileMode.Open))
 			{
-				XMLItems obj = (mySerializer.Deserialize(myFileStream) as XMLItems);
-				m_Upgrades =obj.m_Upgrades;
+				XMLItems data = (mySerializer.Deserialize(myFileStream) as XMLItems);
+				m_Upgrades =data.m_Upgrades;
 				
 				return Get();
 			}
@@ -141,21 +141,21 @@ namespace Polandball.Code.Model.XML
                 mainNode.AppendChild(node);
 
                 // One Upgrade per enum member except NONE, each starting at Index 0.
-                foreach (GameTaxonomy.PLAYER_ITEMS a in System.Enum.GetValues(typeof(GameTaxonomy.PLAYER_ITEMS)))
+                foreach (GameTaxonomy.PLAYER_ITEMS item in System.Enum.GetValues(typeof(GameTaxonomy.PLAYER_ITEMS)))
                 {
-					if(a == GameTaxonomy.PLAYER_ITEMS.NONE)
+					if(item == GameTaxonomy.PLAYER_ITEMS.NONE)
 					{
 						continue;
 					}
 
 					XmlElement upg = m_XML_Document.CreateElement(string.Empty, "Upgrade", string.Empty);
-					upg.SetAttribute("name", a.ToString());
+					upg.SetAttribute("name", item.ToString());
 
                     node.AppendChild(upg);
 
 					XmlElement index = m_XML_Document.CreateElement(string.Empty, "Index", string.Empty);
-					XmlText icount = m_XML_Document.CreateTextNode("0");
-					index.AppendChild(icount);
+					XmlText indexText = m_XML_Document.CreateTextNode("0");
+					index.AppendChild(indexText);
 
 					upg.AppendChild(index);
 

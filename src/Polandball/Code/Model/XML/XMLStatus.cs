@@ -29,7 +29,7 @@ namespace Polandball.Code.Model.XML
 			m_path = Path.Combine (Application.persistentDataPath, "Status.xml");
 		}
 
-        public bool Save(GameTaxonomy.PLAYER_STATUS attribute, int value)
+        public bool Save(GameTaxonomy.PLAYER_STATUS status, int value)
         {
             // Builds the default file first, so the Load below finds one on a first save.
             MandatoryFileCheck();
@@ -42,7 +42,7 @@ namespace Polandball.Code.Model.XML
 			// Every Status with a matching name is updated, so duplicates all get the value.
 			foreach (XmlNode node in stat.ChildNodes) 
 			{
-				if (node.Attributes ["name"] != null && node.Attributes ["name"].Value == attribute.ToString ()) 
+				if (node.Attributes ["name"] != null && node.Attributes ["name"].Value == status.ToString ()) 
 				{
 					XmlElement index = node ["Index"];
 
@@ -81,9 +81,9 @@ namespace Polandball.Code.Model.XML
 			XmlSerializer mySerializer = new XmlSerializer(typeof(XMLStatus));
 			using (FileStream myFileStream = new FileStream(m_path, FileMode.Open))
 			{
-				var temp = (mySerializer.Deserialize(myFileStream) as XMLStatus);
+				var data = (mySerializer.Deserialize(myFileStream) as XMLStatus);
 
-				foreach(XMLPrimitive u in temp.m_Statuses)
+				foreach(XMLPrimitive u in data.m_Statuses)
 				{
 					if(u.Name == node.ToString())
 					{
@@ -100,8 +100,8 @@ namespace Polandball.Code.Model.XML
 			XmlSerializer mySerializer = new XmlSerializer(typeof(XMLStatus));
 			using (FileStream myFileStream = new FileStream(m_path, FileMode.Open))
 			{
-				XMLStatus obj = (mySerializer.Deserialize(myFileStream) as XMLStatus);
-				m_Statuses =obj.m_Statuses;
+				XMLStatus data = (mySerializer.Deserialize(myFileStream) as XMLStatus);
+				m_Statuses =data.m_Statuses;
 				
 				return Get();
 			}
@@ -138,19 +138,19 @@ namespace Polandball.Code.Model.XML
 
 				// NONE is skipped and every other member starts at Index 0. Members added after
 				// the file exists are never appended.
-				foreach (GameTaxonomy.PLAYER_STATUS a in System.Enum.GetValues(typeof(GameTaxonomy.PLAYER_STATUS)))
+				foreach (GameTaxonomy.PLAYER_STATUS status in System.Enum.GetValues(typeof(GameTaxonomy.PLAYER_STATUS)))
 				{
-					if(a == GameTaxonomy.PLAYER_STATUS.NONE)
+					if(status == GameTaxonomy.PLAYER_STATUS.NONE)
 					{
 						continue;
 					}
 					XmlElement stat = m_XML_Document.CreateElement(string.Empty, "Status", string.Empty);
-					stat.SetAttribute("name", a.ToString());
+					stat.SetAttribute("name", status.ToString());
 					node.AppendChild(stat);
 
 					XmlElement index = m_XML_Document.CreateElement(string.Empty, "Index", string.Empty);
-					XmlText icount = m_XML_Document.CreateTextNode("0");
-					index.AppendChild(icount);
+					XmlText indexText = m_XML_Document.CreateTextNode("0");
+					index.AppendChild(indexText);
 					stat.AppendChild(index);
 				}
 				m_XML_Document.Save (m_path);
