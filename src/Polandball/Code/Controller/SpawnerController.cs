@@ -90,9 +90,9 @@ namespace Polandball.Code.Controller
 
 				// A zero velocity normalizes to a zero vector, so nothing spawns while the player
 				// is not moving.
-				Vector3 raketTra_tosNorm = m_rocketRigidBody.velocity.normalized;
+				Vector3 velocityDirection = m_rocketRigidBody.velocity.normalized;
 				UpdateActorCounter();
-				if (raketTra_tosNorm.magnitude > 0)
+				if (velocityDirection.magnitude > 0)
 				{
 					// Enemies spawn in a batch at most once every m_timeBetweenSpawns seconds,
 					// with at most 7 per batch. Pickups and clouds are skipped here and topped up
@@ -266,11 +266,9 @@ namespace Polandball.Code.Controller
 			float minSpawnDistance = m_radius * MIN_SPAWN_DISTANCE;
 			float maxSpawnDistance = m_radius * MAX_SPAWN_DISTANCE;
 
-			Vector3 spawnDirection_Min = playerVelocityNormalized;
-
 			// The spawn direction is the velocity turned by up to ±90°, so actors appear on the
 			// side the player is moving towards.
-			Vector3 spawnDirection_Rand = Quaternion.Euler(0.0f, 0.0f, Random.Range(-spawnOffsetAngle, spawnOffsetAngle)) * spawnDirection_Min;
+			Vector3 spawnDirection_Rand = Quaternion.Euler(0.0f, 0.0f, Random.Range(-spawnOffsetAngle, spawnOffsetAngle)) * playerVelocityNormalized;
 
 			Vector3 spawnPosition = spawnDirection_Rand * Random.Range(minSpawnDistance, maxSpawnDistance);
 
@@ -293,12 +291,9 @@ namespace Polandball.Code.Controller
 			float maxSpawnDistance = m_radius * CLOUD_MAX_SPAWN_DISTANCE;
 
 
-			Vector3 spawnDirection_Min = playerVelocityNormalized;
-
-
 			// These are integer arguments, so the angle is a whole degree from 0 to 359, all
 			// around the player.
-			Vector3 spawnDirection_Rand = Quaternion.Euler(0.0f, 0.0f, Random.Range(0,360)) * spawnDirection_Min;
+			Vector3 spawnDirection_Rand = Quaternion.Euler(0.0f, 0.0f, Random.Range(0,360)) * playerVelocityNormalized;
 
 			Vector3 spawnPosition = spawnDirection_Rand * Random.Range(minSpawnDistance, maxSpawnDistance);
 
@@ -356,10 +351,10 @@ namespace Polandball.Code.Controller
 			Vector3 objectPos = new Vector3(objectPosition.x, objectPosition.y, 0.0f);
 
 
-			Vector3 raketTra_tosNorm = m_rocketRigidBody.velocity.normalized;
+			Vector3 velocityDirection = m_rocketRigidBody.velocity.normalized;
 			// Distance is measured in the XY plane only. Nothing counts as out of range while the
 			// player is not moving.
-			if (Vector3.Distance(playerPosition, objectPos) > m_radius * DESTROY_DISTANCE && raketTra_tosNorm.magnitude > 0)
+			if (Vector3.Distance(playerPosition, objectPos) > m_radius * DESTROY_DISTANCE && velocityDirection.magnitude > 0)
 			{
 				return true;
 			}
@@ -482,14 +477,13 @@ namespace Polandball.Code.Controller
 			Debug.DrawLine(playerPosition + new Vector3(destroyDistance, -destroyDistance, 0.0f), playerPosition + new Vector3(destroyDistance, destroyDistance, 0.0f), Color.blue);
 
 			// DRAW CLOUD SIRCLE
-			Vector3 raketTra_tosNorm = m_rocketRigidBody.velocity.normalized;
 
 			float spawnCloud_MinDistance = m_radius * CLOUD_MIN_SPAWN_DISTANCE;
 			float spawnCloud_MaxDistance = m_radius * CLOUD_MAX_SPAWN_DISTANCE;
 
 			for (int i = 0; i <= 360; i += 30)
 			{
-				Vector3 spawn_Dir = Quaternion.Euler(0.0f, 0.0f, i) * raketTra_tosNorm;
+				Vector3 spawn_Dir = Quaternion.Euler(0.0f, 0.0f, i) * playerVelocityNormalized;
 
 				Vector3 spawnPos_0 = spawn_Dir * spawnCloud_MinDistance;
 
@@ -498,7 +492,7 @@ namespace Polandball.Code.Controller
 
 			for (int i = 15; i <= 360; i += 30)
 			{
-				Vector3 spawn_Dir = Quaternion.Euler(0.0f, 0.0f, i) * raketTra_tosNorm;
+				Vector3 spawn_Dir = Quaternion.Euler(0.0f, 0.0f, i) * playerVelocityNormalized;
 
 				Vector3 spawnPos_0 = spawn_Dir * spawnCloud_MaxDistance;
 

@@ -27,7 +27,7 @@ namespace Polandball.Code.Controller
 		// The view height at distance d is 2·tan(fov/2)·d. With fov 60 and d 10, tan 30° ≈ 0.577
 		// gives 5.77 times superDuperFactor. Width follows the screen aspect ratio.
 		float height = superDuperFactor * Mathf.Tan(0.5f * fieldOfView * Mathf.Deg2Rad) * distanceCameraParallax;
-		float width = height * Screen.width / (float)Screen.height;
+		float width = height * Screen.width / Screen.height;
 	
 		return new Vector3(width, height, 0.1f);
 			}

@@ -252,12 +252,12 @@ namespace Polandball.Code.Controller {
         {
             // Unlocks the next enum member, not the given one. For example, a model with value 3
             // saves 4. For the last member the cast yields a value with no named member.
-            GameTaxonomy.UPGRADE_MODELS index = (GameTaxonomy.UPGRADE_MODELS)((int)model + 1);
-            this.m_Model.ItemsAvailabilityModel.Save(index, 1);
+            GameTaxonomy.UPGRADE_MODELS nextModel = (GameTaxonomy.UPGRADE_MODELS)((int)model + 1);
+            this.m_Model.ItemsAvailabilityModel.Save(nextModel, 1);
 
             if(OnChangeAvailabilityEvent!=null) {
                 // The event carries the unlocked model, not the argument.
-                OnChangeAvailabilityEvent(item, index);
+                OnChangeAvailabilityEvent(item, nextModel);
             }
         }
 
@@ -266,7 +266,7 @@ namespace Polandball.Code.Controller {
         /// this order in step with them.
         /// </summary>
         public float[] GetPlayerProperties() {
-			float[] properties = new float[]{
+			return new float[]{
 				this.m_Model.TotalArmor, 
 				this.m_Model.TotalWeight, 
 				this.m_Model.TotalEngineThrustACCEL,
@@ -275,7 +275,6 @@ namespace Polandball.Code.Controller {
 				this.m_Model.TotalHandling,
 				this.m_Model.TotalMoney
 			};
-			return properties;
 		}
 
 		public int GetMaxForAttribute(GameTaxonomy.PLAYER_ATTRIBUTES attribute) {
@@ -296,11 +295,11 @@ namespace Polandball.Code.Controller {
         /// bought.
         /// </summary>
         public bool GetIsBought(GameTaxonomy.UPGRADE_MODELS model) {
-			int index = this.m_Model.ItemsBoughtModel.Load(model);
-			if(index == 1) {
+			int bought = this.m_Model.ItemsBoughtModel.Load(model);
+			if(bought == 1) {
 				return true;
 			}
-			else if(index == 0){
+			else if(bought == 0){
 				return false;
 			}
 			else {
@@ -312,9 +311,9 @@ namespace Polandball.Code.Controller {
 		/// <summary>
 		/// Only 0 or 1 are written. Other values log and return false without saving.
 		/// </summary>
-		public bool SetIsBought(GameTaxonomy.UPGRADE_MODELS model, int index) {
-			if(index == 0 || index == 1) {
-				return this.m_Model.ItemsBoughtModel.Save(model, index);
+		public bool SetIsBought(GameTaxonomy.UPGRADE_MODELS model, int bought) {
+			if(bought == 0 || bought == 1) {
+				return this.m_Model.ItemsBoughtModel.Save(model, bought);
 			}
 			else {
 				Debug.LogError("Index must be between 0 and 1");

@@ -54,13 +54,13 @@ namespace Polandball.Code.Controller
 
 		public bool Reset() {
 
-			bool success = this.m_Model.ItemsModel().Reset();
+			bool itemsReset = this.m_Model.ItemsModel().Reset();
 			// Player properties are recomputed even when the item reset failed.
 			UpdatePlayerProperties();
 
 			// Stops at the first failure. Availability, bought flags, attributes and status after
 			// that point keep their old values.
-			if (!success) {
+			if (!itemsReset) {
 				Debug.LogError("Reset upgrades failed");
 				return false;
 			}
@@ -68,22 +68,22 @@ namespace Polandball.Code.Controller
             this.m_Model.ResetItemsAvailability();
             this.m_Model.ResetItemsBought();
 
-			bool succ = this.m_Model.AttributesModel().Reset();
+			bool attributesReset = this.m_Model.AttributesModel().Reset();
 
-			if (!succ) {
+			if (!attributesReset) {
 				Debug.LogError("Reset attributes failed");
 				return false;
 			}
 
-			bool succes = this.m_Model.StatusComponent.Reset();
+			bool statusReset = this.m_Model.StatusComponent.Reset();
 
-			if (!succes) {
+			if (!statusReset) {
 				Debug.LogError("Reset status failed");
 				return false;
 			}
 
 			// All three flags are true here.
-			return success && succ && succes;
+			return itemsReset && attributesReset && statusReset;
                 
         }
     }

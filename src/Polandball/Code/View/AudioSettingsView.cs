@@ -28,14 +28,14 @@ namespace Polandball.Code.View
         /// <summary>
         /// True plays and false stops. A missing AudioSource is ignored.
         /// </summary>
-        private void AudioMusic_OnChangeAudioMusic(bool type)
+        private void AudioMusic_OnChangeAudioMusic(bool isOn)
         {
             if (source == null)
             {
                 return;
             }
 
-            if (type)
+            if (isOn)
             {
                 source.Play();
             }

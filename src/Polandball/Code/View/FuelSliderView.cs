@@ -18,12 +18,12 @@ namespace Polandball.Code.View
 
 		void m_rocketController_OnTotalFuelEvent (float fuel)
 		{
-			var perc = fuel / ManagerController.Instance.GetRocketController().GetTotalFuel();
+			var fuelFraction = fuel / ManagerController.Instance.GetRocketController().GetTotalFuel();
 
 			// The needle sweeps 185 degrees: a full tank gives 200 - 185 = 15, half gives 107.5,
 			// empty gives 200.
-			var angleHef = perc * 185.0f;
-			var angle = 200.0f - (angleHef);
+			var sweep = fuelFraction * 185.0f;
+			var angle = 200.0f - (sweep);
 
 			fuel_hand.transform.rotation = Quaternion.Euler (0, 0, angle);
 		}

@@ -11,9 +11,9 @@ namespace Polandball.Code.View
 		void Start () 
 		{
 		
-			if(!m_setActive)
+			if(!m_subscribed)
 			{
-				m_setActive = true;
+				m_subscribed = true;
 				ManagerController.Instance.GetUpgradeController().OnLoadedEvent += this.LoadUpgradesPanel_OnLoadedEvent;
 			}
 			
@@ -39,7 +39,7 @@ namespace Polandball.Code.View
 		{
 		
 		}
-		bool m_setActive = false;
+		bool m_subscribed = false;
 
 	}
 }

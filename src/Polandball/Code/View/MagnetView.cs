@@ -11,10 +11,10 @@ namespace Polandball.Code.View
 
 
 		private Rigidbody2D m_rb;
-		private Vector3 temp;
+		private Vector3 m_toRocket;
 
-		private float m_rocketMagnitude;
-		private float m_temp;
+		private float m_rocketSpeed;
+		private float m_pullForce;
 		private float m_radius = 20; // just magnet on person in radius of 20
 
 
@@ -30,15 +30,15 @@ namespace Polandball.Code.View
 			}
 
 			// Pulls only while the magnet is active and the rocket is within m_radius.
-			if (ManagerController.Instance.GetRocketController ().MagnetActive && Vector3.Distance (transform.position, rocket.transform.position) <= m_radius) {
-				temp = (rocket.position - transform.position);
+			if (ManagerController.Instance.GetRocketController ().MagnetActive && Vector3.Distance (transform.position, rocket.position) <= m_radius) {
+				m_toRocket = (rocket.position - transform.position);
 				
-				m_rocketMagnitude = ManagerController.Instance.GetRocketController().GetRigidBody().velocity.magnitude;
+				m_rocketSpeed = ManagerController.Instance.GetRocketController().GetRigidBody().velocity.magnitude;
 				// Random between 3.5x and 15x rocket speed, floored at 75; speed 10 gives 35 to
 				// 150, so 75 to 150.
-				m_temp = Mathf.Max(Random.Range(m_rocketMagnitude * 3.5f,m_rocketMagnitude * 15),75);
+				m_pullForce = Mathf.Max(Random.Range(m_rocketSpeed * 3.5f,m_rocketSpeed * 15),75);
 				
-				m_rb.AddForce(new Vector2(temp.normalized.x*m_temp,temp.normalized.y*m_temp));
+				m_rb.AddForce(new Vector2(m_toRocket.normalized.x*m_pullForce,m_toRocket.normalized.y*m_pullForce));
 			}
 		}
 	}

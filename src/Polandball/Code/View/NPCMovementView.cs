@@ -152,7 +152,7 @@ namespace Polandball.Code.View
                 }
             }
 
-            // NO MATTER WHAT "FOLLOW" BEHAVIOUR IS SET, THE FOLLOW BEHAVIOUR WILL WAIT FOLLOW_PAUSE SECONDS
+            // NO MATTER WHAT "FOLLOW" BEHAVIOUR IS SET, THE FOLLOW BEHAVIOUR WILL WAIT PAUSE_FOLLOW_DURATION SECONDS
             m_canFollow = false;
             m_pauseFollowStartTime = Time.time;
         }
@@ -197,7 +197,7 @@ namespace Polandball.Code.View
                         break;
 
 
-                    /** @note: FOLLOW BEHAVIOUR WONT FOLLOW THE ROCKET FOR FOLLOW_PAUSE SECONDS AFTER COLLIDING WITH IT */
+                    /** @note: FOLLOW BEHAVIOUR WONT FOLLOW THE ROCKET FOR PAUSE_FOLLOW_DURATION SECONDS AFTER COLLIDING WITH IT */
                     case MOVEMENT_TYPE.FOLLOW_ROCKET:
                         // While paused the NPC adds no force and only turns toward the rocket. It
                         // resumes after 7.7 s.

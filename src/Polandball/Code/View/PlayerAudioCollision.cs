@@ -43,11 +43,11 @@ namespace Polandball.Code.View
 		[SerializeField] private AudioClip audiocliphit_Spain;
 		
 		/// <summary>
-		/// Minimum number of seconds between two voice clips. prev_time is a single field, so all
-		/// actors and both PlayingVoice overloads share one cooldown.
+		/// Minimum number of seconds between two voice clips. m_lastVoiceTime is a single field, so
+		/// all actors and both PlayingVoice overloads share one cooldown.
 		/// </summary>
-		private const float DURATION = 12f;
-		private float prev_time;
+		private const float VOICE_COOLDOWN = 12f;
+		private float m_lastVoiceTime;
 		
 		private void Start()
 		{
@@ -100,20 +100,20 @@ namespace Polandball.Code.View
 				case GameTaxonomy.ACTOR_TYPE.BRAZIL:
 					if (!PlayingVoice(audiocliphit_Brazil))
 					{
-						audioclipHitRandom_Squeak();
+						PlayRandomSqueak();
 					}
 					break;
 				case GameTaxonomy.ACTOR_TYPE.CANADA:
 					if (!PlayingVoice(audiocliphit_Canada))
 					{
-						audioclipHitRandom_Squeak();
+						PlayRandomSqueak();
 					}
 					break;
 				case GameTaxonomy.ACTOR_TYPE.CANADA_2:
-					audioclipHitRandom_Squeak();
+					PlayRandomSqueak();
 					break;
 				case GameTaxonomy.ACTOR_TYPE.CHINA:
-					audioclipHitRandom_Squeak();
+					PlayRandomSqueak();
 					break;
 				case GameTaxonomy.ACTOR_TYPE.ESTONIA:
 					audioManager.PlaySound(audioclipHit_Squeak[0]);
@@ -140,11 +140,11 @@ namespace Polandball.Code.View
 				case GameTaxonomy.ACTOR_TYPE.GREAT_BRITAIN:
 					if (!PlayingVoice(audiocliphit_GreatBritain))
 					{
-						audioclipHitRandom_Squeak();
+						PlayRandomSqueak();
 					}
 					break;
 				case GameTaxonomy.ACTOR_TYPE.GREECE:
-					audioclipHitRandom_Squeak();
+					PlayRandomSqueak();
 					break;
 				case GameTaxonomy.ACTOR_TYPE.HOLLAND:
 					audioManager.PlaySound(audioclipHit_SlingShot);
@@ -165,7 +165,7 @@ namespace Polandball.Code.View
 					}
 					break;
 				case GameTaxonomy.ACTOR_TYPE.LATVIA:
-					audioclipHitRandom_Squeak();
+					PlayRandomSqueak();
 					break;
 				case GameTaxonomy.ACTOR_TYPE.MEXICO:
 					if (!PlayingVoice(audiocliphit_Mexic))
@@ -177,7 +177,7 @@ namespace Polandball.Code.View
 					audioManager.PlaySound(audioclipHit_Squeak[0]);
 					break;
 				case GameTaxonomy.ACTOR_TYPE.ROMANIA:
-					audioclipHitRandom_Squeak();
+					PlayRandomSqueak();
 					break;
 				case GameTaxonomy.ACTOR_TYPE.RUSSIA:
 					if (!PlayingVoice(audiocliphit_Russia))
@@ -186,7 +186,7 @@ namespace Polandball.Code.View
 					}
 					break;
 				case GameTaxonomy.ACTOR_TYPE.RUSSIA_2:
-					audioclipHitRandom_Squeak();
+					PlayRandomSqueak();
 					break;
 				case GameTaxonomy.ACTOR_TYPE.SERBIA:
 					if (!PlayingVoice(audioclip_voice_Trololo))
@@ -197,26 +197,26 @@ namespace Polandball.Code.View
 				case GameTaxonomy.ACTOR_TYPE.SPAIN:
 					if (!PlayingVoice(audiocliphit_Spain))
 					{
-						audioclipHitRandom_Squeak();
+						PlayRandomSqueak();
 					}
 					break;
 				case GameTaxonomy.ACTOR_TYPE.SOUTH_AFRICA:
 					if (!PlayingVoice(audiocliphit_SouthAfrica))
 					{
-						audioclipHitRandom_Squeak();
+						PlayRandomSqueak();
 					}
 					break;
 				case GameTaxonomy.ACTOR_TYPE.SWEDEN:
 					audioManager.PlaySound(audioclipHit_Squeak[0]);
 					break;
 				case GameTaxonomy.ACTOR_TYPE.SWITZERLAND:
-					audioclipHitRandom_Squeak();
+					PlayRandomSqueak();
 					break;
 				case GameTaxonomy.ACTOR_TYPE.USA:
-					audioclipHitRandom_Squeak();
+					PlayRandomSqueak();
 					break;
 				case GameTaxonomy.ACTOR_TYPE.USA_2:
-					audioclipHitRandom_Squeak();
+					PlayRandomSqueak();
 					break;
 				case GameTaxonomy.ACTOR_TYPE.BEER:
 					break;
@@ -265,7 +265,7 @@ namespace Polandball.Code.View
 			audioManager.PlaySound(audioclipFuel[UnityEngine.Random.Range(0, audioclipFuel.Length)]);
 		}
 		
-		private void audioclipHitRandom_Squeak()
+		private void PlayRandomSqueak()
 		{
 			audioManager.PlaySound(audioclipHit_Squeak[UnityEngine.Random.Range(0, audioclipHit_Squeak.Length)]);
 		}
@@ -279,14 +279,14 @@ namespace Polandball.Code.View
 		/// Returns true only when a voice clip was actually started; callers then skip the hit
 		/// sound. Example: a voice played at t=5; a hit at t=15 gives 10 &lt; 12, so the method
 		/// returns false and the squeak plays. A hit at t=17.5 gives 12.5 &gt; 12, so the voice
-		/// plays. prev_time starts at 0, so no voice plays until Time.time passes 12.
+		/// plays. m_lastVoiceTime starts at 0, so no voice plays until Time.time passes 12.
 		/// </summary>
 		public bool PlayingVoice (AudioClip[] voices)
 		{
-			if (Time.time - prev_time > DURATION)
+			if (Time.time - m_lastVoiceTime > VOICE_COOLDOWN)
 			{
 				audioManagerVoice.PlaySound(voices[UnityEngine.Random.Range(0, voices.Length)]);
-				prev_time = Time.time;
+				m_lastVoiceTime = Time.time;
 				return true;
 			}
 			else
@@ -297,10 +297,10 @@ namespace Polandball.Code.View
 		
 		public bool PlayingVoice (AudioClip voice)
 		{
-			if (Time.time - prev_time > DURATION)
+			if (Time.time - m_lastVoiceTime > VOICE_COOLDOWN)
 			{
 				audioManagerVoice.PlaySound(voice);
-				prev_time = Time.time;
+				m_lastVoiceTime = Time.time;
 				return true;
 			}
 			else

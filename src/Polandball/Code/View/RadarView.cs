@@ -31,7 +31,7 @@ namespace Polandball.Code.View
 		private float m_mapScale;
 		private Vector2 m_mapCenter;
 		private int m_radarWidth;
-		private int m_blimpSize;
+		private int m_blipSize;
 		
 		void Start () 
 		{
@@ -41,7 +41,7 @@ namespace Polandball.Code.View
 			// division, so 1920/390 gives 4, not 4.92.
 			m_radarWidth= Screen.width/ 8;
 			
-			m_blimpSize = Screen.width / 100;
+			m_blipSize = Screen.width / 100;
 			
 			m_mapScale = Screen.width / 390;
 			
@@ -58,7 +58,7 @@ namespace Polandball.Code.View
 			{
 				m_radarWidth= Screen.width/ 8;
 			
-				m_blimpSize = Screen.width / 100;
+				m_blipSize = Screen.width / 100;
 			
 				m_mapScale = Screen.width / 390;
 			
@@ -86,8 +86,8 @@ namespace Polandball.Code.View
 					// Inactive actors are skipped. Every listed actor must carry an ActorTypeView.
 					if ( go.activeInHierarchy )
 					{	
-						GameTaxonomy.ACTOR_TYPE a = go.GetComponent<ActorTypeView>().GetActorType();
-						DrawBlip(go, GetTextureForActorType(a));
+						GameTaxonomy.ACTOR_TYPE actorType = go.GetComponent<ActorTypeView>().GetActorType();
+						DrawBlip(go, GetTextureForActorType(actorType));
 					}
 				}
 			}
@@ -95,64 +95,64 @@ namespace Polandball.Code.View
 		
 		private Texture GetTextureForActorType( GameTaxonomy.ACTOR_TYPE actorType )
 		{
-			Texture a = null;
+			Texture texture = null;
 			
 			switch (actorType) 
 			{
 				//money
 				case GameTaxonomy.ACTOR_TYPE.MONEY:
-					a = MoneyBlip;
+					texture = MoneyBlip;
 					break;
 				//burger
 				case GameTaxonomy.ACTOR_TYPE.BURGER:
-					a = BurgerBlip;
+					texture = BurgerBlip;
 					break;
 				//fuel
 				case GameTaxonomy.ACTOR_TYPE.FUEL:
-					a = FuelBlip;
+					texture = FuelBlip;
 					break;
 				//magnet
 				case GameTaxonomy.ACTOR_TYPE.MAGNET:
-					a = MagnetBlip;
+					texture = MagnetBlip;
 					break;
 				//friend
 				case GameTaxonomy.ACTOR_TYPE.HOLLAND:
 				case GameTaxonomy.ACTOR_TYPE.ITALY:
 				case GameTaxonomy.ACTOR_TYPE.JAMAICA:
-					a = FriendBlip;
+					texture = FriendBlip;
 					break;
 				default:
-					a = EnemyBlip;
+					texture = EnemyBlip;
 					break;
 			}
-			return a;
+			return texture;
 		}
 		
 		private void DrawBlip ( GameObject go, Texture aTexture ) 
 	    {
-			Vector3 myPos = RocketTransform.position;
+			Vector3 rocketPos = RocketTransform.position;
 
 	        Vector3 objectPos = go.transform.position;
 
-	        float distance = Vector3.Distance(myPos, objectPos);
+	        float distance = Vector3.Distance(rocketPos, objectPos);
 
-	        float xDiff = myPos.x - objectPos.x;
-	        float zDiff = myPos.y - objectPos.y;
+	        float xDiff = rocketPos.x - objectPos.x;
+	        float yDiff = rocketPos.y - objectPos.y;
 			
 			//Calculating angle counterclockWise
-	        float angle = Mathf.Atan2(xDiff, zDiff) * Mathf.Rad2Deg - 270 - RocketTransform.eulerAngles.y;
+	        float angle = Mathf.Atan2(xDiff, yDiff) * Mathf.Rad2Deg - 270 - RocketTransform.eulerAngles.y;
 	        
 			// The offset from the centre equals the world distance, so 10 units at scale 4 is 40
 			// px.
 			float xPos = distance * Mathf.Cos(angle * Mathf.Deg2Rad);
-	        float zPos = distance * Mathf.Sin(angle * Mathf.Deg2Rad);
+	        float yPos = distance * Mathf.Sin(angle * Mathf.Deg2Rad);
 			
 			xPos = xPos *  m_mapScale;
-			zPos = zPos *  m_mapScale;
+			yPos = yPos *  m_mapScale;
 			
 	        // Objects farther than 25 world units are left off the radar.
 	        if ( distance <= MAX_DISTANCE )
-				GUI.DrawTexture(new Rect( m_mapCenter.x + xPos - m_blimpSize/2, m_mapCenter.y + zPos - m_blimpSize/ 2, m_blimpSize, m_blimpSize), aTexture);
+				GUI.DrawTexture(new Rect( m_mapCenter.x + xPos - m_blipSize/2, m_mapCenter.y + yPos - m_blipSize/ 2, m_blipSize, m_blipSize), aTexture);
 	    }
 	}
 }

@@ -24,7 +24,7 @@ namespace Polandball.Code.View
         float m_money_prev_time;
         bool m_isMoney = false;
         Color m_money_color;
-        int m_money_ScaleX = 1;
+        int m_money_fontGrowth = 1;
         /// <summary>
         /// The fade and growth are applied per frame, not per second. At 60 fps, after one second
         /// alpha is about 0.4 and the font size is 25 + 60 = 85.
@@ -36,7 +36,7 @@ namespace Polandball.Code.View
         float m_health_prev_time;
         bool m_isHealth = false;
         Color m_health_color;
-        int m_health_ScaleX = 1;
+        int m_health_fontGrowth = 1;
         float m_health_alphaDecrease = 0.01f;
         int m_health_intialFont = 25;
 
@@ -44,7 +44,7 @@ namespace Polandball.Code.View
         float m_fuel_prev_time;
         bool m_isFuel = false;
         Color m_fuel_color;
-        int m_fuel_ScaleX = 1;
+        int m_fuel_fontGrowth = 1;
         float m_fuel_alphaDecrease = 0.01f;
         int m_fuel_intialFont = 25;
 
@@ -170,7 +170,7 @@ namespace Polandball.Code.View
             }
             else if (m_isFuel)
             {
-                m_FuelText.fontSize += m_fuel_ScaleX;
+                m_FuelText.fontSize += m_fuel_fontGrowth;
                 m_fuel_color.a -= m_fuel_alphaDecrease;
                 m_FuelText.color = m_fuel_color;
             }
@@ -185,7 +185,7 @@ namespace Polandball.Code.View
             }
             else if (m_isHealth)
             {
-                m_HealthText.fontSize += m_health_ScaleX;
+                m_HealthText.fontSize += m_health_fontGrowth;
                 m_health_color.a -= m_health_alphaDecrease;
                 m_HealthText.color = m_health_color;
             }
@@ -200,7 +200,7 @@ namespace Polandball.Code.View
             }
             else if (m_isMoney)
             {
-                m_MoneyText.fontSize += m_money_ScaleX;
+                m_MoneyText.fontSize += m_money_fontGrowth;
                 m_money_color.a -= m_money_alphaDecrease;
                 m_MoneyText.color = m_money_color;
             }

@@ -8,7 +8,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using static Polandball.Code.Controller.RocketController;
 
 namespace Polandball.Code.View
 {
@@ -147,7 +146,7 @@ namespace Polandball.Code.View
 
         float delayStartTime = 0;
 
-        float prevTime;
+        float m_fireEngineStartTime;
         bool stopFireEngine;
 
         private PlayerAudioCollision m_playerAudioCollision = null;
@@ -184,18 +183,18 @@ namespace Polandball.Code.View
             m_rigidBody = GetComponent<Rigidbody2D>();
             m_rocketController.SetRigidBody(m_rigidBody, ResetTransform);
 
-            m_rocketController.OnTotalMoneyRoundEvent += new TotalMoneyRoundDelegate(Instance_OnTotalMoneyEvent);
-            m_rocketController.EndGameEvent += new EndGameDelegate(m_rocketController_EndGameEvent);
-            m_rocketController.OnBeforeEndGameEvent += new BeforeEndGameDelegate(m_rocketController_DisableRocketEffects_BeforeEndGameEvent);
+            m_rocketController.OnTotalMoneyRoundEvent += Instance_OnTotalMoneyRoundEvent;
+            m_rocketController.EndGameEvent += m_rocketController_EndGameEvent;
+            m_rocketController.OnBeforeEndGameEvent += m_rocketController_DisableRocketEffects_BeforeEndGameEvent;
 
-            m_rocketController.OnResetCameraPositionEvent += new ResetCameraPosition(ResetCameraPosition);
+            m_rocketController.OnResetCameraPositionEvent += ResetCameraPosition;
 
             // ChangeFOV must be assigned; LateUpdate raises this event every frame without a null
             // check.
-            OnChangeFOVEvent += new ChangeFOVDelegate(this.ChangeFOV.SetExternalValue);
+            OnChangeFOVEvent += this.ChangeFOV.SetExternalValue;
             ManagerController.Instance.GetSettingsController().OnChangeInputType += RocketView_OnChangeInputType;
 
-            ManagerController.Instance.GetRocketController().EndGameEvent += new RocketController.EndGameDelegate(this.ChangeFOV.ResetFOV);
+            ManagerController.Instance.GetRocketController().EndGameEvent += this.ChangeFOV.ResetFOV;
 
             // Gives the controller the same height-to-kilometre scale that UpdateDistanceBar uses.
             ManagerController.Instance.GetRocketController().SetDistanceMoon(MOON_DISTANCE, DistanceBar.maxValue);
@@ -306,7 +305,7 @@ namespace Polandball.Code.View
             ManagerController.Instance.GetSpawnerController().RemoveSpawners();
         }
 
-        void Instance_OnTotalMoneyEvent(int totalMoney, int howMuch)
+        void Instance_OnTotalMoneyRoundEvent(int totalMoney, int howMuch)
         {
             // Shows the total with this amount added, e.g. 120 and 5 show "Money: 125".
             MoneyText.text = "Money: " + (totalMoney + howMuch);
@@ -357,7 +356,7 @@ namespace Polandball.Code.View
                 fireEngineParticle.SetActive(true);
 
                 particleSystemFireEngine.Play();
-                prevTime = Time.time;
+                m_fireEngineStartTime = Time.time;
                 stopFireEngine = false;
                 MoneyText.text = "Money: " +
                 ManagerController.Instance.GetRocketController().GetTotalMoney();
@@ -383,7 +382,7 @@ namespace Polandball.Code.View
                 }
                 // The engine flame plays for just over 2 seconds of the round, then is swapped
                 // once for the smoke trail.
-                if (!stopFireEngine && Time.time - prevTime > 2)
+                if (!stopFireEngine && Time.time - m_fireEngineStartTime > 2)
                 {
                     particleSystemFireEngine.Stop();
                     particleSystemSmokeTrail.Play();
@@ -429,10 +428,10 @@ namespace Polandball.Code.View
         /// </summary>
         void ManageCollisionExit(GameObject other)
         {
-            ActorTypeView actorType = other.GetComponent<ActorTypeView>();
-            if (actorType != null)
+            ActorTypeView actorTypeView = other.GetComponent<ActorTypeView>();
+            if (actorTypeView != null)
             {
-                GameTaxonomy.ACTOR_TYPE type = actorType.GetActorType();
+                GameTaxonomy.ACTOR_TYPE type = actorTypeView.GetActorType();
                 if (type == GameTaxonomy.ACTOR_TYPE.HOLLAND ||
                     type == GameTaxonomy.ACTOR_TYPE.JAMAICA ||
                     type == GameTaxonomy.ACTOR_TYPE.ITALY )
@@ -460,10 +459,10 @@ namespace Polandball.Code.View
         /// </summary>
         void ManageCollisionEnterStay(GameObject other)
         {
-            ActorTypeView actorType = other.GetComponent<ActorTypeView>();
-            if (actorType != null)
+            ActorTypeView actorTypeView = other.GetComponent<ActorTypeView>();
+            if (actorTypeView != null)
             {                
-                GameTaxonomy.ACTOR_TYPE type = actorType.GetActorType();
+                GameTaxonomy.ACTOR_TYPE type = actorTypeView.GetActorType();
 
                 switch (type)
                 {
@@ -691,14 +690,14 @@ namespace Polandball.Code.View
             {
                 // Example: maxValue 1000 and height 250 give 250 * 384400 / 1000 = 96100 km; the
                 // cast truncates.
-                int distance_x = (int)(m_rocketController.GetPositionY() * MOON_DISTANCE / DistanceBar.maxValue);
-                if (distance_x < 0)
+                int km = (int)(m_rocketController.GetPositionY() * MOON_DISTANCE / DistanceBar.maxValue);
+                if (km < 0)
                 {
                     // Below the start height the text shows 0, while the bar still takes the raw
                     // height.
-                    distance_x = 0;
+                    km = 0;
                 }
-                DistanceText.text = "KM: " + distance_x;
+                DistanceText.text = "KM: " + km;
                 DistanceBar.value = m_rocketController.GetPositionY();
             }
             yield return new WaitForSeconds(2);

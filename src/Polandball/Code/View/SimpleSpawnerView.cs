@@ -42,7 +42,7 @@ namespace Polandball.Code.View
             m_zMin = 0;
             // The range is shifted so the first region's start maps to zero, e.g. a start z of -10
             // and an end z of 30 give 0 to 40.
-            m_zMax = Regions[1].GetEndRegion().transform.position.z + Mathf.Abs(Regions[0].GetStartRegion().transform.position.z);
+            m_zMax = Regions[1].GetEndRegion().position.z + Mathf.Abs(Regions[0].GetStartRegion().position.z);
         }
 
         // Update is called once per frame
@@ -76,7 +76,7 @@ namespace Polandball.Code.View
             // The int overload of Random.Range excludes the upper bound, so every prefab can be
             // picked; an empty Objects array fails on the index.
             GameObject cloudToSpawn = Objects[UnityEngine.Random.Range(0, Objects.Length)];
-            GameObject cloud = Instantiate(cloudToSpawn) as GameObject;
+            GameObject cloud = Instantiate(cloudToSpawn);
             SetupCloud(cloud, position, currentRegionTransform);
             m_instantiatedClouds.Add(cloud);
             m_spawnerController.IncreaseActorCount(GameTaxonomy.ACTOR_TYPE.CLOUD);
@@ -89,7 +89,7 @@ namespace Polandball.Code.View
         {
             foreach (GameObject cloud in m_instantiatedClouds)
             {
-                Destroy(cloud.gameObject);
+                Destroy(cloud);
             }
             m_instantiatedClouds.Clear();
         }
@@ -104,7 +104,7 @@ namespace Polandball.Code.View
             //setting the alpha
             float alpha = currentRegionTransform.GetSpriteAlpha(m_zMin,
                                                                 m_zMax,
-                                                                zValue + Mathf.Abs(Regions[0].GetStartRegion().transform.position.z));
+                                                                zValue + Mathf.Abs(Regions[0].GetStartRegion().position.z));
             // The prefab needs a child named "cloud"; without it FindChild returns null and
             // GetComponent throws.
             SpriteRenderer spriteRenderer = cloud.transform.FindChild("cloud").GetComponent<SpriteRenderer>();

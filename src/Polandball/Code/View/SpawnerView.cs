@@ -25,16 +25,16 @@ namespace Polandball.Code.View
         private Dictionary<GameTaxonomy.ACTOR_TYPE, GameObject> m_gameObjects = new Dictionary<GameTaxonomy.ACTOR_TYPE, GameObject>();
         private List<GameObject> m_instantiatedActors = new List<GameObject>();
         private Rigidbody2D m_rocketRigidBody;
-        NPCMovementView m_nmv;
+        NPCMovementView m_npcMovement;
         private CameraView m_cameraView;
 
         /// <summary>
         /// Seconds from the end of one spawn pass to the next cleanup pass.
         /// </summary>
-        private const float DURATION = 0.8f;
+        private const float CLEANUP_DELAY = 0.8f;
 
-        private float m_prevTime;
-        private float m_prevTime2;
+        private float m_lastSpawnTime;
+        private float m_lastCleanupTime;
         private bool m_resetReady;
 
         private void Start()
@@ -49,9 +49,9 @@ namespace Polandball.Code.View
 
             for (int actorIndex = 0; actorIndex < Objects.Count(); actorIndex ++)
             {
-                GameObject gameObject = Objects[actorIndex];
-                GameTaxonomy.ACTOR_TYPE actorType = gameObject.GetComponent<ActorTypeView>().GetActorType();
-                m_gameObjects[actorType] = gameObject;
+                GameObject prefab = Objects[actorIndex];
+                GameTaxonomy.ACTOR_TYPE actorType = prefab.GetComponent<ActorTypeView>().GetActorType();
+                m_gameObjects[actorType] = prefab;
             }
 
             m_cameraView = Camera.GetComponent<CameraView>();
@@ -64,48 +64,48 @@ namespace Polandball.Code.View
                 return;
             }
 
-            // Cleanup runs once DURATION has passed since the last spawn pass, then m_resetReady
-            // holds the spawn pass back for 0.2 seconds more, so one cycle takes at least 1
-            // second.
-            if (!m_resetReady && Time.time - m_prevTime > DURATION)
+            // Cleanup runs once CLEANUP_DELAY has passed since the last spawn pass, then
+            // m_resetReady holds the spawn pass back for 0.2 seconds more, so one cycle takes at
+            // least 1 second.
+            if (!m_resetReady && Time.time - m_lastSpawnTime > CLEANUP_DELAY)
             {
                 // Walks backwards so RemoveAt does not skip the element after a removed one.
                 for (int actorIndex = m_instantiatedActors.Count - 1; actorIndex >= 0 ; actorIndex--)
                 {
-                    GameObject gameObject = m_instantiatedActors[actorIndex];
+                    GameObject actor = m_instantiatedActors[actorIndex];
                     // Deactivated actors are treated like out-of-range ones and are recycled or
                     // removed too.
-                    if (m_spawnerController.IsObjectOutOfRange(gameObject.transform.position) || !gameObject.activeInHierarchy)
+                    if (m_spawnerController.IsObjectOutOfRange(actor.transform.position) || !actor.activeInHierarchy)
                     {
-                        GameTaxonomy.ACTOR_TYPE actorType = gameObject.GetComponent<ActorTypeView>().GetActorType();
+                        GameTaxonomy.ACTOR_TYPE actorType = actor.GetComponent<ActorTypeView>().GetActorType();
                         if (m_spawnerController.IsRespawnRequired(actorType))
                         {
                             //reset actor
-                            gameObject.transform.position = m_spawnerController.ComputeNewSpawnPosition();
+                            actor.transform.position = m_spawnerController.ComputeNewSpawnPosition();
                             // A reused actor has its rotation and both velocities cleared, so it
                             // keeps no motion from its previous life.
-                            gameObject.transform.rotation = Quaternion.identity;
-                            gameObject.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
-                            gameObject.GetComponent<Rigidbody2D>().angularVelocity = 0f;
-                            gameObject.SetActive(true);     //in case the game object was deactivated
+                            actor.transform.rotation = Quaternion.identity;
+                            actor.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+                            actor.GetComponent<Rigidbody2D>().angularVelocity = 0f;
+                            actor.SetActive(true);     //in case the game object was deactivated
                             // Only actors with NPCMovementView get their movement reset.
-                            if ((m_nmv = gameObject.GetComponent<NPCMovementView>()) != null)
-                                m_nmv.ResetNPC();
+                            if ((m_npcMovement = actor.GetComponent<NPCMovementView>()) != null)
+                                m_npcMovement.ResetNPC();
                         }
                         else
                         {
                             //delete actor
                             m_instantiatedActors.RemoveAt(actorIndex);
-                            Destroy(gameObject);
+                            Destroy(actor);
                         }
                     }
                 }
-                m_prevTime2 = Time.time;
+                m_lastCleanupTime = Time.time;
 
                 m_resetReady = true;
             }
 
-            if (m_resetReady && Time.time - m_prevTime2 > 0.2f)
+            if (m_resetReady && Time.time - m_lastCleanupTime > 0.2f)
             {
                 // The viewport corner at the camera's zoom depth is the top-right of the visible
                 // area, so the spawn radius grows with the zoom.
@@ -116,7 +116,7 @@ namespace Polandball.Code.View
                 m_spawnerController.Update();
 
                 m_resetReady = false;
-                m_prevTime = Time.time;
+                m_lastSpawnTime = Time.time;
             }
         }
 
@@ -134,7 +134,7 @@ namespace Polandball.Code.View
             if (m_gameObjects.ContainsKey(actorType))
             {
                 GameObject objectToSpawn = m_gameObjects[actorType];
-                GameObject instantiatedObject = Instantiate(objectToSpawn) as GameObject;
+                GameObject instantiatedObject = Instantiate(objectToSpawn);
                 instantiatedObject.SetActive(true);
                 instantiatedObject.transform.position = position;
                 m_instantiatedActors.Add(instantiatedObject);
@@ -148,7 +148,7 @@ namespace Polandball.Code.View
             {
                 GameObject objectToSpawn = m_gameObjects[actorType];
 
-                GameObject instantiatedObject = Instantiate(objectToSpawn) as GameObject;
+                GameObject instantiatedObject = Instantiate(objectToSpawn);
                 instantiatedObject.SetActive(true);
                 instantiatedObject.transform.position = position;
                 // The force is added once, on the spawn frame, giving the child its initial push.
@@ -162,7 +162,7 @@ namespace Polandball.Code.View
         {
             foreach (GameObject actor in m_instantiatedActors)
             {
-                Destroy(actor.gameObject);
+                Destroy(actor);
             }
             m_instantiatedActors.Clear();
         }

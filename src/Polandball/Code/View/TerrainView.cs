@@ -6,7 +6,7 @@ namespace Polandball.Code.View
 {
     /// <summary>
     /// Keeps the background following the player and scrolls the parallax material by the player's
-    /// velocity while in PLAY or WAIT_BEFORE_PLAY.
+    /// velocity while in PLAYING or WAIT_BEFORE_PLAY.
     /// </summary>
     internal class TerrainView : MonoBehaviour
     {

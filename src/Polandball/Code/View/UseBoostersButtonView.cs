@@ -35,9 +35,9 @@ namespace Polandball.Code.View
 
         [SerializeField] private AudioSettingsView audioManager;
         private UPGRADE_MODELS m_booster_type;
-        private bool getBooster;
+        private bool m_boosterTypeLoaded;
         private bool beforeEndGame;
-        private bool activate = false;
+        private bool m_boostSoundOn = false;
         private void OnEnable()
         {
             
@@ -48,12 +48,12 @@ namespace Polandball.Code.View
             // These subscriptions happen in Awake, so ManagerController.Instance and rocketView
             // must already exist when this object wakes.
             OnButtonPressEvent += rocketView.SetUseBoosters;
-            ManagerController.Instance.GetRocketController().EndGameEvent += EndGameEvent;
+            ManagerController.Instance.GetRocketController().EndGameEvent += UseBoostersButtonView_EndGameEvent;
             ManagerController.Instance.GetRocketController().OnBeforeEndGameEvent += UseBoostersButtonView_OnBeforeEndGameEvent;
             // Keyboard input is read only when not running as an Android or iOS player.
             if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                m_Platform = true;
+                m_isMobile = true;
             }
 
 
@@ -66,20 +66,20 @@ namespace Polandball.Code.View
             beforeEndGame = true;
         }
 
-        private void EndGameEvent(Model.Taxonomy.GameTaxonomy.ENDGAME type)
+        private void UseBoostersButtonView_EndGameEvent(Model.Taxonomy.GameTaxonomy.ENDGAME type)
         {
 
-            // End of game clears all boost state, including getBooster, so the next press looks up
-            // the equipped booster again.
+            // End of game clears all boost state, including m_boosterTypeLoaded, so the next press
+            // looks up the equipped booster again.
             ManagerController.Instance.GetRocketController().SetIsBoostingSound(false);
-            activate = false;
+            m_boostSoundOn = false;
             beforeEndGame = false;
-            getBooster = false;
+            m_boosterTypeLoaded = false;
             m_KeyPressed_boost = false;
             m_key = 0;
         }
 
-        private bool m_Platform;
+        private bool m_isMobile;
         private bool m_KeyPressed_boost;
         private int m_key;
 
@@ -93,9 +93,9 @@ namespace Polandball.Code.View
 
                 return;
             }
-            // activate marks an ongoing boost with SFX on. The loop sound restarts whenever the
-            // source is silent, which also resumes it after a pause.
-            if (this.activate)
+            // m_boostSoundOn marks an ongoing boost with SFX on. The loop sound restarts whenever
+            // the source is silent, which also resumes it after a pause.
+            if (this.m_boostSoundOn)
             {
                 if (ManagerController.Instance.GetSettingsController().GetSettings(PLAYER_SETTINGS.SFX))
                 {
@@ -105,7 +105,7 @@ namespace Polandball.Code.View
                     }
                 }
             }
-            if (!m_Platform)
+            if (!m_isMobile)
             {
                 // m_key records which key started the boost, and only releasing that key ends it.
                 // For example: W down, Up down, W up ends the boost, and the later Up release is
@@ -154,12 +154,13 @@ namespace Polandball.Code.View
             if (audioManager != null)
                 if (ManagerController.Instance.GetSettingsController().GetSettings(PLAYER_SETTINGS.SFX))
                 {
-                    // The booster model is looked up once per game and reused until EndGameEvent
-                    // clears getBooster. This happens only when SFX is on and audioManager is set.
-                    if (!getBooster)
+                    // The booster model is looked up once per game and reused until
+                    // UseBoostersButtonView_EndGameEvent clears m_boosterTypeLoaded. This happens
+                    // only when SFX is on and audioManager is set.
+                    if (!m_boosterTypeLoaded)
                     {
                         m_booster_type = ManagerController.Instance.GetUpgradeController().LoadedItem(PLAYER_ITEMS.BOOSTER);
-                        getBooster = true;
+                        m_boosterTypeLoaded = true;
                     }
                     // Start clips come in groups of three: B1–B3 use clip 1, B4–B6 clip 2 and
                     // B7–B9 clip 3. NONE and any other value play nothing.
@@ -177,7 +178,7 @@ namespace Polandball.Code.View
                         case UPGRADE_MODELS.BOOSTER_B9: audioManager.PlaySound(BoosterStart_AudioClip_3); break;
                         default: break;
                     }
-                    activate = true;
+                    m_boostSoundOn = true;
                     ManagerController.Instance.GetRocketController().SetIsBoostingSound(true);
                 }
             // The rocket is always notified, whether or not sound is enabled.
@@ -213,7 +214,7 @@ namespace Polandball.Code.View
                         default: break;
                     }
                     ManagerController.Instance.GetRocketController().SetIsBoostingSound(false);
-                    activate = false;
+                    m_boostSoundOn = false;
                 }
         }
     }

@@ -40,12 +40,12 @@ namespace Polandball.Code.View
             // Makes touches also raise mouse events. This is a global Input setting that affects
             // every script.
             Input.simulateMouseWithTouches = true;
-            ManagerController.Instance.GetRocketController().EndGameEvent += EndGameEvent;
+            ManagerController.Instance.GetRocketController().EndGameEvent += UseBrakeButtonView_EndGameEvent;
             ManagerController.Instance.GetRocketController().OnBeforeEndGameEvent += UseBrakeButtonView_OnBeforeEndGameEvent;
          
             if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                m_Platform = true;
+                m_isMobile = true;
             }
 
         }
@@ -57,14 +57,14 @@ namespace Polandball.Code.View
             beforeEndGame = true;
         }
 
-        private void EndGameEvent(Model.Taxonomy.GameTaxonomy.ENDGAME type)
+        private void UseBrakeButtonView_EndGameEvent(Model.Taxonomy.GameTaxonomy.ENDGAME type)
         {
             beforeEndGame = false;
-            m_KeyPressed_boost = false;
+            m_KeyPressed_brake = false;
             m_key = 0;
         }
-        private bool m_Platform;
-        private bool m_KeyPressed_boost;
+        private bool m_isMobile;
+        private bool m_KeyPressed_brake;
         private int m_key;
         void Update()
         {
@@ -75,15 +75,15 @@ namespace Polandball.Code.View
                 audioManager.Stop();
                 return;
             }
-            if (!m_Platform)
+            if (!m_isMobile)
             {
                 if (Input.GetKeyDown(KeyCode.S))
                 {
                     // Same single-key latch as the booster: only the key that started braking can
                     // end it.
-                    if (!m_KeyPressed_boost)
+                    if (!m_KeyPressed_brake)
                     {
-                        m_KeyPressed_boost = true;
+                        m_KeyPressed_brake = true;
                         m_key = 1;
                         OnClickDown();
                     }
@@ -91,24 +91,24 @@ namespace Polandball.Code.View
                 }
                 else if (Input.GetKeyDown(KeyCode.DownArrow))
                 {
-                    if (!m_KeyPressed_boost)
+                    if (!m_KeyPressed_brake)
                     {
-                        m_KeyPressed_boost = true;
+                        m_KeyPressed_brake = true;
                         m_key = 2;
                         OnClickDown();
                     }
 
                 }
                 if (!Input.GetKey(KeyCode.S))
-                    if (m_KeyPressed_boost && m_key == 1)
+                    if (m_KeyPressed_brake && m_key == 1)
                     {
-                        m_KeyPressed_boost = false;
+                        m_KeyPressed_brake = false;
                         OnClickUp();
                     }
                 if (!Input.GetKey(KeyCode.DownArrow))
-                    if (m_KeyPressed_boost && m_key == 2)
+                    if (m_KeyPressed_brake && m_key == 2)
                     {
-                        m_KeyPressed_boost = false;
+                        m_KeyPressed_brake = false;
                         OnClickUp();
                     }
 
