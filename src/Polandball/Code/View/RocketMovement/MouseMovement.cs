@@ -36,34 +36,33 @@ namespace Polandball.Code.View.RocketMovement
                     break;
             }
 
-            var vA = (Vector2)playerTransform.position;
-            // uS lies one unit behind the rocket along upVector, so v1 equals upVector.
-            var uS = (Vector2)(playerTransform.position - upVector);
+            var rocketPos = (Vector2)playerTransform.position;
+            // pointBehind lies one unit behind the rocket along upVector, so v1 equals upVector.
+            var pointBehind = (Vector2)(playerTransform.position - upVector);
 
             var mouse_pos = Input.mousePosition;
             // Setting z to the camera-to-rocket depth makes ScreenToWorldPoint land in the
             // rocket's plane.
             mouse_pos.z = playerTransform.position.z - m_mainCamera.transform.position.z;
             mouse_pos = m_mainCamera.ScreenToWorldPoint(mouse_pos);
-            var v1 = vA - uS;
-            var v2 = vA - (Vector2)mouse_pos;
+            var v1 = rocketPos - pointBehind;
+            var v2 = rocketPos - (Vector2)mouse_pos;
 
-            var x = 0f;
-            var angle = 0f;
+            var axis = 0f;
 
             if(Input.GetMouseButton(0))
             {
                 // v2 points from the pointer to the rocket, so an angle near 180 means the pointer
                 // is straight ahead. Within 5 degrees of that, the rocket does not turn.
-                if((angle = Vector2.Angle(v1,v2))<175f)
+                if(Vector2.Angle(v1,v2)<175f)
                 {
                     // When the pointer is directly behind, the cross product is 0 and
                     // Mathf.Sign(0) returns 1.
-                    x = Mathf.Sign(Vector3.Cross(v1,v2).z);
+                    axis = Mathf.Sign(Vector3.Cross(v1,v2).z);
                 }
             }
 
-            return x;
+            return axis;
 
         }
 

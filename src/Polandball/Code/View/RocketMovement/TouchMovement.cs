@@ -87,25 +87,22 @@ namespace Polandball.Code.View.RocketMovement
 
         private float SingleTouch(Transform playerTransform, Vector3 up, Text DebugText, short finger)
         {
-            Vector2 tempP = playerTransform.position;
-            Vector2 upVector = (playerTransform.position - up);
+            Vector2 playerPos = playerTransform.position;
+            Vector2 pointBehind = (playerTransform.position - up);
             Vector3 touchPos = Input.GetTouch(finger).position;
 
             // Sets the depth to the rocket's plane so the touch maps onto the plane the rocket
             // moves in.
             touchPos.z = playerTransform.position.z - m_mainCamera.transform.position.z;
             touchPos = m_mainCamera.ScreenToWorldPoint(touchPos);
-            Vector3 v1 = tempP - upVector;
-            Vector3 v2 = tempP - (Vector2)touchPos;
+            Vector3 v1 = playerPos - pointBehind;
+            Vector3 v2 = playerPos - (Vector2)touchPos;
             m_MultiTouch_ScreenFirst = true;
 
-            float axis = 0;
-            float angle = 0;
             // v1 is the up direction; touches within 5 degrees of straight ahead give 0, and
             // touches over UI are ignored.
-            if ((angle = Vector2.Angle(v1, v2)) < 175 && !EventSystem.current.IsPointerOverGameObject(Input.GetTouch(finger).fingerId)) {
-                axis = Mathf.Sign(Vector3.Cross(v1, v2).z);
-                return axis;
+            if (Vector2.Angle(v1, v2) < 175 && !EventSystem.current.IsPointerOverGameObject(Input.GetTouch(finger).fingerId)) {
+                return Mathf.Sign(Vector3.Cross(v1, v2).z);
             }
             return 0;
         }
@@ -113,8 +110,8 @@ namespace Polandball.Code.View.RocketMovement
  
         private float MultiTouch(Transform player, Vector3 up, Text DebugText)
         {
-            Vector2 tempP = player.position;
-            Vector2 upVector = (player.position - up);
+            Vector2 playerPos = player.position;
+            Vector2 pointBehind = (player.position - up);
             Vector3 touchPos;
             if (fingerId == 0)
             {
@@ -143,11 +140,10 @@ namespace Polandball.Code.View.RocketMovement
 
             touchPos.z = player.position.z - m_mainCamera.transform.position.z;
             touchPos = m_mainCamera.ScreenToWorldPoint(touchPos);
-            Vector3 v1 = tempP - upVector;
-            Vector3 v2 = tempP - (Vector2)touchPos;
+            Vector3 v1 = playerPos - pointBehind;
+            Vector3 v2 = playerPos - (Vector2)touchPos;
 
-            float angle = 0;
-            if ((angle = Vector2.Angle(v1, v2)) < 175 && !EventSystem.current.IsPointerOverGameObject())
+            if (Vector2.Angle(v1, v2) < 175 && !EventSystem.current.IsPointerOverGameObject())
             {
                 return Mathf.Sign(Vector3.Cross(v1, v2).z);
             }

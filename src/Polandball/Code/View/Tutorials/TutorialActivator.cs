@@ -49,30 +49,30 @@ namespace Polandball.Code.View.Tutorials
                     audioManager.PlaySound(audioclip);
                 }
             }
-            foreach (GameObject gameObject in ObjectsToActivate)
+            foreach (GameObject go in ObjectsToActivate)
             {
-                gameObject.SetActive(true);
+                go.SetActive(true);
             }
 
-            foreach (GameObject gameObject in ObjectsToDeactivate)
+            foreach (GameObject go in ObjectsToDeactivate)
             {
-                gameObject.SetActive(false);
+                go.SetActive(false);
             }
 
-            LoadTexture();
+            LoadTutorialMenu();
             ManagerController.Instance.GetTutorialController().Show();
             // Tutorial_Load reads this value on close; 0 also restores the main menu objects.
             ManagerController.Instance.GetTutorialController().SetMenuType(menuType);
 
         }
 
-        private void LoadTexture()
+        private void LoadTutorialMenu()
         {
             // Mobile loads Tutorial_Menu and other platforms Tutorial_Menu_PC; both must be under
             // Resources/Prefabs/Tutorials.
             if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                GameObject tutorial = (GameObject)Instantiate(Resources.Load("Prefabs/Tutorials/Tutorial_Menu", typeof(GameObject))) as GameObject;
+                GameObject tutorial = (GameObject)Instantiate(Resources.Load("Prefabs/Tutorials/Tutorial_Menu", typeof(GameObject)));
                 // Passing false keeps the prefab's local layout rather than its world position, as
                 // UI under a Canvas needs.
                 tutorial.transform.SetParent(parent.transform, false);
@@ -81,7 +81,7 @@ namespace Polandball.Code.View.Tutorials
             }
             else
             {
-                GameObject tutorial = (GameObject)Instantiate(Resources.Load("Prefabs/Tutorials/Tutorial_Menu_PC", typeof(GameObject))) as GameObject;
+                GameObject tutorial = (GameObject)Instantiate(Resources.Load("Prefabs/Tutorials/Tutorial_Menu_PC", typeof(GameObject)));
                 tutorial.transform.SetParent(parent.transform, false);
                 tutorial.SetActive(true);
             }

@@ -22,9 +22,9 @@ namespace Polandball.Code.View.Tutorials
         /// </summary>
         private void OnEnable()
         {
-            foreach (GameObject gameObject in Tutorials)
+            foreach (GameObject go in Tutorials)
             {
-                ManagerController.Instance.GetTutorialController().AddTutorial(gameObject);
+                ManagerController.Instance.GetTutorialController().AddTutorial(go);
             }
 
         }

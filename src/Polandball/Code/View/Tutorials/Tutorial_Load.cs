@@ -5,7 +5,6 @@ using UnityEngine;
 namespace Polandball.Code.View.Tutorials
 {
     /// <summary>
-    /// Tutorial CLose.
     /// When the close event is triggered, on tutorial close it activates some buttons that request it.
     /// </summary>
     public class Tutorial_Load : MonoBehaviour
@@ -26,24 +25,24 @@ namespace Polandball.Code.View.Tutorials
             // Guards against a second subscription, which would run the handler twice per close.
             if (!m_eventAdded)
             {
-                ManagerController.Instance.GetTutorialController().OnTutorialClose += Tutorial_Close_OnTutorialClose;
+                ManagerController.Instance.GetTutorialController().OnTutorialClose += Tutorial_Load_OnTutorialClose;
                 m_eventAdded = true;
             }
         }
 
-        void Tutorial_Close_OnTutorialClose()
+        void Tutorial_Load_OnTutorialClose()
         {
             gameObject.SetActive(false);
             // Main menu objects come back only for menu type 0; end-game objects are activated
             // after every close.
             if (ManagerController.Instance.GetTutorialController().GetMenuType() == 0)
-                foreach (GameObject gameObject in ObjectsToActivate_MainMenu)
+                foreach (GameObject go in ObjectsToActivate_MainMenu)
                 {
-                    gameObject.SetActive(true);
+                    go.SetActive(true);
                 }
-            foreach (GameObject gameObject in ObjectsToActivate_EndGameMenu)
+            foreach (GameObject go in ObjectsToActivate_EndGameMenu)
             {
-                gameObject.SetActive(true);
+                go.SetActive(true);
             }
         }
     }

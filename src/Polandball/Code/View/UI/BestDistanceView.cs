@@ -19,7 +19,7 @@ namespace Polandball.Code.View.UI
         [SerializeField]
         private AudioSettingsView audioManager;
         private GameObject m_instantiated;
-        private bool m_BestDistance;
+        private bool m_markerShown;
         private bool m_playSound;
         private const float m_offsetY = 30f, m_offsetX = 0.5f;
         private int turnNumber;
@@ -28,7 +28,7 @@ namespace Polandball.Code.View.UI
         public void Start()
         {
             ManagerController.Instance.GetRocketController().OnBeforeEndGameEvent += BestDistanceView_OnBeforeEndGameEvent;
-            m_BestDistance = false;
+            m_markerShown = false;
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace Polandball.Code.View.UI
             }
             lineRenderer.gameObject.SetActive(false);
 
-            m_BestDistance = false;
+            m_markerShown = false;
             m_playSound = false;
             // This makes the next Update re-read the turn number.
             m_firstFrame = true;
@@ -83,9 +83,9 @@ namespace Polandball.Code.View.UI
                     return;
                 }
 
-                // Example: best 120 makes the marker appear once Y exceeds 90. m_BestDistance
+                // Example: best 120 makes the marker appear once Y exceeds 90. m_markerShown
                 // limits this to once per run.
-                if ((maxDistance - m_offsetY < ManagerController.Instance.GetRocketController().GetPositionY()) && m_BestDistance == false)
+                if ((maxDistance - m_offsetY < ManagerController.Instance.GetRocketController().GetPositionY()) && m_markerShown == false)
                 {
                     lineRenderer.gameObject.SetActive(true);
                     lineRenderer.SetColors(Color.red, Color.red);
@@ -93,16 +93,16 @@ namespace Polandball.Code.View.UI
                     // enough to cross the view.
                     lineRenderer.SetPosition(0, new Vector2(-1000f + ManagerController.Instance.GetRocketController().GetPositionX(), maxDistance));
                     lineRenderer.SetPosition(1, new Vector2(1000f + ManagerController.Instance.GetRocketController().GetPositionX(), maxDistance));     
-                    m_instantiated = Instantiate(TextPrefab) as GameObject;
+                    m_instantiated = Instantiate(TextPrefab);
                     // The label starts 0.3 above the line. From the next frame it sits on the line
                     // and follows the rocket's X.
                     m_instantiated.transform.position = new Vector2(ManagerController.Instance.GetRocketController().GetPositionX() - m_offsetX, maxDistance + 0.3f);
                     m_instantiated.SetActive(true);
-                    m_BestDistance = true;
+                    m_markerShown = true;
                     m_playSound = true;
                 }
 
-                if(m_BestDistance == true)
+                if(m_markerShown == true)
                 {
                     // The sound plays once per run. If SFX is off, the flag stays set, so the
                     // sound can still play if SFX is turned on above the line.

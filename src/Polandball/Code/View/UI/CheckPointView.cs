@@ -20,7 +20,7 @@ namespace Polandball.Code.View.UI
 		
 		private int m_checkpoint = 1;
 		private GameObject m_instantiated;
-		private float m_prev;
+		private float m_shownAt;
 		private float m_duration = 2;
 		private bool m_show;
 		private bool m_PlaySound;
@@ -55,7 +55,7 @@ namespace Polandball.Code.View.UI
 			// Incremented after the text is built, so the first checkpoint reads 1; both end-game
 			// and before-game events set it back to 1.
 			m_checkpoint++;
-			m_prev = Time.time;
+			m_shownAt = Time.time;
 		}
 
 		private void Update()
@@ -68,7 +68,7 @@ namespace Polandball.Code.View.UI
 				if (m_show) {
 					// With m_duration 2, a checkpoint at time 10 hides the label on the first
 					// frame after 12.
-					if (Time.time - m_prev > m_duration) {
+					if (Time.time - m_shownAt > m_duration) {
 						m_show = false;
 						CheckPointTextUI.SetActive (false);
 					}

@@ -37,14 +37,14 @@ namespace Polandball.Code.View.UI
         public void OnEnable()
         {
             TotalMoneyText.text = ManagerController.Instance.GetTotalMoney().ToString();
-            ManagerController.Instance.GetRocketController().OnTotalMoneyEvent += new RocketController.TotalMoneyDelegate(ClickOnBuyButton_OnTotalMoneyEvent);
+            ManagerController.Instance.GetRocketController().OnTotalMoneyEvent += ClickOnBuyButton_OnTotalMoneyEvent;
         }
 
         public void OnDisable()
         {
-            // A new delegate over the same method and target compares equal, so this removes the
-            // handler added in OnEnable.
-            ManagerController.Instance.GetRocketController().OnTotalMoneyEvent -= new RocketController.TotalMoneyDelegate(ClickOnBuyButton_OnTotalMoneyEvent);
+            // The method group converts to a delegate over the same method and target, which compares
+            // equal, so this removes the handler added in OnEnable.
+            ManagerController.Instance.GetRocketController().OnTotalMoneyEvent -= ClickOnBuyButton_OnTotalMoneyEvent;
         }
 
 
@@ -54,10 +54,10 @@ namespace Polandball.Code.View.UI
 
             // A model that is already bought is only selected again, with no price check and no
             // charge.
-            bool isSelected =ManagerController.Instance.GetUpgradeController().GetIsBought(ManagerController.Instance.Selected_UpgradeModel);
+            bool isBought =ManagerController.Instance.GetUpgradeController().GetIsBought(ManagerController.Instance.Selected_UpgradeModel);
 
             // selected only
-            if (isSelected)
+            if (isBought)
             {
                 
                 if (audioManager != null && ManagerController.Instance.GetSettingsController().GetSettings(GameTaxonomy.PLAYER_SETTINGS.SFX))
@@ -76,21 +76,20 @@ namespace Polandball.Code.View.UI
                 if (price <= playerMoney)
                 {
                  
-                    if (!isSelected)
+                    if (!isBought)
                     {
                         // The model is marked bought and paid for before UpdateItems runs, so a
                         // false return still leaves it bought and charged.
                         ManagerController.Instance.GetUpgradeController().SetIsBought(ManagerController.Instance.Selected_UpgradeModel, 1);
                     }
 
-                    if (price <= playerMoney && !isSelected)
+                    if (price <= playerMoney && !isBought)
                     {
                         ManagerController.Instance.GetUpgradeController().UpdateStatus(GameTaxonomy.PLAYER_STATUS.MONEY, playerMoney - price);
                     }
 
                     // upgrade this item to all relevant items
-                    bool didUpdate = ManagerController.Instance.GetUpgradeController().UpdateItems(ManagerController.Instance.Selected_Item, ManagerController.Instance.Selected_UpgradeModel);
-                    if (didUpdate)
+                    if (ManagerController.Instance.GetUpgradeController().UpdateItems(ManagerController.Instance.Selected_Item, ManagerController.Instance.Selected_UpgradeModel))
                     {
                         // Availability changes only when UpdateItems returned true.
                         ManagerController.Instance.GetUpgradeController().MakeAvailability(ManagerController.Instance.Selected_Item, ManagerController.Instance.Selected_UpgradeModel);

@@ -206,11 +206,11 @@ namespace Polandball.Code.View.UI
         /// the panel and rocket images. Other tiles of the same slot return to the default colour,
         /// so the newly loaded tile is the only highlighted one in the slot.
         /// </summary>
-        void Instance_OnChangeUpgradeEvent(GameTaxonomy.PLAYER_ITEMS upgrades, GameTaxonomy.UPGRADE_MODELS name)
+        void Instance_OnChangeUpgradeEvent(GameTaxonomy.PLAYER_ITEMS item, GameTaxonomy.UPGRADE_MODELS model)
         {
-            if (upgrades == Upgrade && name == m_upgradeType)
+            if (item == Upgrade && model == m_upgradeType)
             {
-                ButtonText.text = ModelName(name);
+                ButtonText.text = ModelName(model);
                 m_localButtonImage.color = m_highlightColor;
                 m_localButtonImage.sprite = m_contentSprite;
                 ButtonImage.sprite = m_contentSprite;
@@ -220,7 +220,7 @@ namespace Polandball.Code.View.UI
                 PanelButton.gameObject.SetActive(false);
                 
             }
-            else if(upgrades == Upgrade)
+            else if(item == Upgrade)
             {
                 m_localButtonImage.color = m_defaultColor;
             }
@@ -230,12 +230,12 @@ namespace Polandball.Code.View.UI
         /// <summary>
         /// Unlocks the matching tile without highlighting it; its colour stays as it was.
         /// </summary>
-        void ClickOnUpgradeButton_OnChangeAvailabilityEvent(GameTaxonomy.PLAYER_ITEMS upgrades, GameTaxonomy.UPGRADE_MODELS name)
+        void ClickOnUpgradeButton_OnChangeAvailabilityEvent(GameTaxonomy.PLAYER_ITEMS item, GameTaxonomy.UPGRADE_MODELS model)
         {
-            if (upgrades == Upgrade && name == m_upgradeType)
+            if (item == Upgrade && model == m_upgradeType)
             {
                 m_localButtonImage.sprite = m_contentSprite;
-                ButtonText.text = ModelName(name);
+                ButtonText.text = ModelName(model);
                 m_buttonAvailable = true;
             }
         }
@@ -280,7 +280,7 @@ namespace Polandball.Code.View.UI
                     }
                     if (!isBought)
                     {
-                        // The price is written as the plain float, so 1500 shows as "Price:1500".
+                        // The price is written as the plain int, so 1500 shows as "Price:1500".
                         PanelMoneyText.text = "Price:" + ManagerController.Instance.GetUpgradeController().GetItemPrice(Upgrade, m_upgradeType);
                         PanelBuySelectButton.text = "Buy";
                     }

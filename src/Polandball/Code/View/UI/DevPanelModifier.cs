@@ -37,7 +37,7 @@ namespace Polandball.Code.View.UI
 
         void Update()
         {
-            // readyToLoad turns true on the first frame in GAME mode and goes back to false on
+            // readyToLoad turns true on the first frame in PLAYING mode and goes back to false on
             // disable.
             if (!readyToLoad && ManagerController.Instance.PlayerMode == GameTaxonomy.PLAYER_MODE.PLAYING)
             {

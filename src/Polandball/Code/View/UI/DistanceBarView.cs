@@ -34,15 +34,15 @@ namespace Polandball.Code.View.UI
 
                 for (int i = 0; i < checkpoints.Length; i++)
                 {
-                    GameObject ob = (GameObject)Instantiate(DistancePrefab, new Vector3(0, 0, 0), Quaternion.identity);
+                    GameObject marker = (GameObject)Instantiate(DistancePrefab, new Vector3(0, 0, 0), Quaternion.identity);
                     // A checkpoint is a percent of bar height from the bottom, raised by 16. For a
                     // bar 400 high, checkpoint 25 gives -200 + 100 + 16 = -84.
                     float pos_y = ((-parentHight / 2) + (checkpoints[i] * parentHight / 100)) + 16f;
-                    ob.transform.position = new Vector3(1.7f, pos_y, 0);
-                    ob.SetActive(true);
+                    marker.transform.position = new Vector3(1.7f, pos_y, 0);
+                    marker.SetActive(true);
                     // With worldPositionStays false, the position set above becomes the local
                     // position under Parent.
-                    ob.transform.SetParent(Parent, false);
+                    marker.transform.SetParent(Parent, false);
                 }
 
                 m_firstFrame = false;

@@ -79,31 +79,31 @@ namespace Polandball.Code.View.UI
                
                 // Each entry needs a ClickOnUpgradeButton and a child named "Text", or the member
                 // access throws NullReferenceException.
-                ClickOnUpgradeButton scr = go.GetComponent<ClickOnUpgradeButton>();
+                ClickOnUpgradeButton upgradeButton = go.GetComponent<ClickOnUpgradeButton>();
                 {
-                    scr.Upgrade = PanelUpgrade;
+                    upgradeButton.Upgrade = PanelUpgrade;
 
                     // Post-increment: the button gets its 0-based index and m_count moves on to
                     // the next one.
-                    scr.ImageIndex = m_count++;
-                    scr.ButtonImage = EndGamePanel_UpgradeButtonImage;
-                    scr.RocketImage = EndGamePanel_UpgradeComponentImage;
+                    upgradeButton.ImageIndex = m_count++;
+                    upgradeButton.ButtonImage = EndGamePanel_UpgradeButtonImage;
+                    upgradeButton.RocketImage = EndGamePanel_UpgradeComponentImage;
 
-                    scr.PropertiesText = PropertiesText;
-                    scr.PanelMoneyText = PanelMoneyText;
-                    scr.DescriptionText = DescriptionText;
-                    scr.PanelButton = PanelButton;
+                    upgradeButton.PropertiesText = PropertiesText;
+                    upgradeButton.PanelMoneyText = PanelMoneyText;
+                    upgradeButton.DescriptionText = DescriptionText;
+                    upgradeButton.PanelButton = PanelButton;
 
-                    scr.PanelBuySelectButton = PanelBuySelectButtonText;
+                    upgradeButton.PanelBuySelectButton = PanelBuySelectButtonText;
                     PanelBuySelectButtonText.text = "Buy";
 
-                    scr.SelectedImage = SelectedImage;
+                    upgradeButton.SelectedImage = SelectedImage;
                     // Only the first element is used, so the array must not be empty.
-                    scr.TextLabel = RocketUpgradeButtonText[0];
-                    scr.ButtonText = scr.transform.FindChild("Text").GetComponent<Text>();
-                    scr.ButtonText.text = string.Empty;
+                    upgradeButton.TextLabel = RocketUpgradeButtonText[0];
+                    upgradeButton.ButtonText = upgradeButton.transform.FindChild("Text").GetComponent<Text>();
+                    upgradeButton.ButtonText.text = string.Empty;
 
-                    scr.LoadContent();
+                    upgradeButton.LoadContent();
 
                     // m_count - 1 is the button just set up; with 5 buttons the third call passes
                     // (2, 5).

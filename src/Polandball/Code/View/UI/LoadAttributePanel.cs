@@ -62,8 +62,7 @@ namespace Polandball.Code.View.UI
             BuyButton.interactable = true;
 
             // Levels show against max - 1; with a max of 6, level 3 reads "3 / 5".
-            string attributeName = ManagerController.Instance.GetUpgradeController().GetAttributeNameText(m_attribute) + " " + index + " / " + (ManagerController.Instance.GetUpgradeController().GetMaxForAttribute(m_attribute) - 1);
-            AttributeName.text = attributeName;
+            AttributeName.text = ManagerController.Instance.GetUpgradeController().GetAttributeNameText(m_attribute) + " " + index + " / " + (ManagerController.Instance.GetUpgradeController().GetMaxForAttribute(m_attribute) - 1);
 
             // Values are percents of base 100: 112.5 shows "+12.5%", 95 shows "-5%". -1 means out
             // of range and leaves the old text.

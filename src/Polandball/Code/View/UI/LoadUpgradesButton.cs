@@ -29,12 +29,12 @@ namespace Polandball.Code.View.UI
             m_rectTransform = ChildImage.transform.gameObject.GetComponent<RectTransform>();
 
             // Added on enable and removed on disable, so a disabled button ignores image changes.
-            ManagerController.Instance.GetUpgradeController().OnChangeItemImage += LoadUpgradesButton_OnChangeUpgradeImage;
+            ManagerController.Instance.GetUpgradeController().OnChangeItemImage += LoadUpgradesButton_OnChangeItemImage;
         }
 
         private void OnDisable()
         {
-            ManagerController.Instance.GetUpgradeController().OnChangeItemImage -= LoadUpgradesButton_OnChangeUpgradeImage;
+            ManagerController.Instance.GetUpgradeController().OnChangeItemImage -= LoadUpgradesButton_OnChangeItemImage;
         }
 
         /// <summary>
@@ -79,53 +79,53 @@ namespace Polandball.Code.View.UI
         }
 
 
-        private void LoadUpgradesButton_OnChangeUpgradeImage(GameTaxonomy.PLAYER_ITEMS upgrades)
+        private void LoadUpgradesButton_OnChangeItemImage(GameTaxonomy.PLAYER_ITEMS item)
         {
             // The event names one item; buttons for other items ignore it.
-            if (upgrades == Upgrade)
+            if (item == Upgrade)
             {
                 PlaceSprite();
             }
         }
 
         /// <summary>
-        /// itemName is the full sprite path, and each token is matched with Contains anywhere in
+        /// spritePath is the full sprite path, and each token is matched with Contains anywhere in
         /// it.
         /// </summary>
-        private void SpecificHardcodedTransformation(GameTaxonomy.PLAYER_ITEMS items, string itemName)
+        private void SpecificHardcodedTransformation(GameTaxonomy.PLAYER_ITEMS item, string spritePath)
         {
             // Without forceRescale, and for items not in the switch, the layout set in the editor
             // stays.
             if (forceRescale == true)
             {
-                switch (items)
+                switch (item)
                 {
                     case GameTaxonomy.PLAYER_ITEMS.FUSELAGE:
                         // First match wins, so a path holding two tokens takes the earlier branch.
                         // Every fuselage branch sets both position and size.
-                        if (itemName.Contains("fp2"))
+                        if (spritePath.Contains("fp2"))
                         {
                             m_rectTransform.localPosition = new Vector3(-7, 150, 1);
                             m_rectTransform.sizeDelta = new Vector2(236.5f, 189.9f);
                         }
-                        else if (itemName.Contains("fp3"))
+                        else if (spritePath.Contains("fp3"))
                         {
                             m_rectTransform.localPosition = new Vector3(22.7f, 128.9f, 1);
 
                             m_rectTransform.sizeDelta = new Vector2(190.3f, 148.9f);
                         }
-                        else if (itemName.Contains("fp6"))
+                        else if (spritePath.Contains("fp6"))
                         {
                             m_rectTransform.localPosition = new Vector3(19f, 128.9f, 1);
                             m_rectTransform.sizeDelta = new Vector2(172.1f, 148.9f);
                         }
-                        else if (itemName.Contains("fp7"))
+                        else if (spritePath.Contains("fp7"))
                         {
                             m_rectTransform.localPosition = new Vector3(21.75f, 128.9f, 1);
 
                             m_rectTransform.sizeDelta = new Vector2(175.5f, 149f);
                         }
-                        else if (itemName.Contains("fp8"))
+                        else if (spritePath.Contains("fp8"))
                         {
                             m_rectTransform.localPosition = new Vector3(22.5f, 128.9f, 1);
                             m_rectTransform.sizeDelta = new Vector2(203f, 149f);
@@ -139,20 +139,20 @@ namespace Polandball.Code.View.UI
                     case GameTaxonomy.PLAYER_ITEMS.WINGS:
                         // wp3, wp8 and wp9 set only position, so they keep the last size set:
                         // after wp4, a wp3 sprite stays 514 x 227.
-                        if (itemName.Contains("wp3"))
+                        if (spritePath.Contains("wp3"))
                         {
                             m_rectTransform.localPosition = new Vector3(22f, 105, 1);
                         }
-                        else if (itemName.Contains("wp4"))
+                        else if (spritePath.Contains("wp4"))
                         {
                             m_rectTransform.localPosition = new Vector3(19f, 125, 1);
                             m_rectTransform.sizeDelta = new Vector2(514f, 227f);
                         }
-                        else if (itemName.Contains("wp8"))
+                        else if (spritePath.Contains("wp8"))
                         {
                             m_rectTransform.localPosition = new Vector3(19f, 87, 1);
                         }
-                        else if (itemName.Contains("wp9"))
+                        else if (spritePath.Contains("wp9"))
                         {
                             m_rectTransform.localPosition = new Vector3(22f, 79, 1);
                         }
@@ -165,32 +165,32 @@ namespace Polandball.Code.View.UI
                     case GameTaxonomy.PLAYER_ITEMS.ENGINE:
                         // Only ep7 and the fallback set a size; the other engine branches keep the
                         // previous sizeDelta.
-                        if (itemName.Contains("ep2"))
+                        if (spritePath.Contains("ep2"))
                         {
                             m_rectTransform.localPosition = new Vector3(18.5f, -88.35f, 1);
                         }
-                        else if (itemName.Contains("ep3"))
+                        else if (spritePath.Contains("ep3"))
                         {
                             m_rectTransform.localPosition = new Vector3(8.7f, -88.35f, 1);
                         }
-                        else if (itemName.Contains("ep4"))
+                        else if (spritePath.Contains("ep4"))
                         {
                             m_rectTransform.localPosition = new Vector3(20f, -100.4f, 1);
                         }
-                        else if (itemName.Contains("ep6"))
+                        else if (spritePath.Contains("ep6"))
                         {
                             m_rectTransform.localPosition = new Vector3(20f, -103, 1);
                         }
-                        else if (itemName.Contains("ep7"))
+                        else if (spritePath.Contains("ep7"))
                         {
                             m_rectTransform.localPosition = new Vector3(23.5f, -104.5f, 1);
                             m_rectTransform.sizeDelta = new Vector2(168.4f, 144.6f);
                         }
-                        else if (itemName.Contains("ep8"))
+                        else if (spritePath.Contains("ep8"))
                         {
                             m_rectTransform.localPosition = new Vector3(20f, -102.6f, 1);
                         }
-                        else if (itemName.Contains("ep9"))
+                        else if (spritePath.Contains("ep9"))
                         {
                             m_rectTransform.localPosition = new Vector3(21.6f, -96.8f, 1);
                         }
@@ -203,22 +203,22 @@ namespace Polandball.Code.View.UI
                     case GameTaxonomy.PLAYER_ITEMS.CONTAINER:
                         // Every container branch sets both position and size, so the result does
                         // not depend on the previous sprite.
-                        if (itemName.Contains("fup3"))
+                        if (spritePath.Contains("fup3"))
                         {
                             m_rectTransform.localPosition = new Vector3(19f, 10, 1);
                             m_rectTransform.sizeDelta = new Vector2(191.4f, 165f);
                         }
-                        else if (itemName.Contains("fup5"))
+                        else if (spritePath.Contains("fup5"))
                         {
                             m_rectTransform.localPosition = new Vector3(21.8f, 10, 1);
                             m_rectTransform.sizeDelta = new Vector2(173f, 183f);
                         }
-                        else if (itemName.Contains("fup7"))
+                        else if (spritePath.Contains("fup7"))
                         {
                             m_rectTransform.localPosition = new Vector3(23.5f, 8.7f, 1);
                             m_rectTransform.sizeDelta = new Vector2(174f, 160.4f);
                         }
-                        else if (itemName.Contains("fup9"))
+                        else if (spritePath.Contains("fup9"))
                         {
                             m_rectTransform.localPosition = new Vector3(19.3f, 10.1f, 1);
                             m_rectTransform.sizeDelta = new Vector2(160f, 164.1f);
@@ -230,17 +230,17 @@ namespace Polandball.Code.View.UI
                         }
                         break;
                     case GameTaxonomy.PLAYER_ITEMS.BOOSTER:
-                        if (itemName.Contains("bp7"))
+                        if (spritePath.Contains("bp7"))
                         {
                             m_rectTransform.localPosition = new Vector3(19f, -6.25f, 1);
                             m_rectTransform.sizeDelta = new Vector2(303, 197.5f);
                         }
-                        else if (itemName.Contains("bp8"))
+                        else if (spritePath.Contains("bp8"))
                         {
                             m_rectTransform.localPosition = new Vector3(21, 63, 1);
                             m_rectTransform.sizeDelta = new Vector2(589, 389);
                         }
-                        else if (itemName.Contains("bp9"))
+                        else if (spritePath.Contains("bp9"))
                         {
                             m_rectTransform.localPosition = new Vector3(23, -29, 1);
                             m_rectTransform.sizeDelta = new Vector2(414f, 201f);

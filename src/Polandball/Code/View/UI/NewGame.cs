@@ -15,10 +15,9 @@ namespace Polandball.Code.View.UI
         {
             // MENU is set before the reset, whatever its result.
             ManagerController.Instance.PlayerMode = GameTaxonomy.PLAYER_MODE.MENU;
-            bool inserted = ManagerController.Instance.GetXMLController().Reset();
 
             // The properties text is refreshed only after a successful reset.
-            if (inserted)
+            if (ManagerController.Instance.GetXMLController().Reset())
             {
                 ManagerController.Instance.GetUpgradeController().ChangePlayer_PropertiesText();
             }

@@ -32,7 +32,7 @@ namespace Polandball.Code.View.UI
             {
                 m_FirstFrame = false;
 
-                ManagerController.Instance.GetUpgradeController().OnNotEnoughMoney += NotEnoughMoneyView_OnNotEnoughMoney; ;
+                ManagerController.Instance.GetUpgradeController().OnNotEnoughMoney += NotEnoughMoneyView_OnNotEnoughMoney;
 
                 OnClick();
             }

@@ -86,28 +86,28 @@ namespace Polandball.Code.View.UI
             m_fuselageExplDirection = new Vector3(UnityEngine.Random.Range(-100, 100), UnityEngine.Random.Range(-100, 100), 0).normalized;
             m_containerExplDirection = new Vector3(UnityEngine.Random.Range(-100, 100), UnityEngine.Random.Range(-100, 100), 0).normalized;
 
-            float inferior = 5.0f;
-            float superior = 20.0f;
-            float inferior_angle = 500.0f;
-            float superior_angle = 1000.0f;
+            float minSpeed = 5.0f;
+            float maxSpeed = 20.0f;
+            float minSpin = 500.0f;
+            float maxSpin = 1000.0f;
 
             // Speeds fall between 5 and 20 and spins between 500 and 1000. Over the 3 s run a part
             // at speed 12 drifts about 36 units, and a spin of 600 turns it about 1800 degrees,
             // which is five full turns.
             intensityExpl = new[]
             {
-                UnityEngine.Random.Range(inferior, superior),
-                UnityEngine.Random.Range(inferior, superior),
-                UnityEngine.Random.Range(inferior, superior),
-                UnityEngine.Random.Range(inferior, superior),
-                UnityEngine.Random.Range(inferior, superior),
-                UnityEngine.Random.Range(inferior, superior),
-                UnityEngine.Random.Range(inferior_angle, superior_angle),
-                UnityEngine.Random.Range(inferior_angle, superior_angle),
-                UnityEngine.Random.Range(inferior_angle, superior_angle),
-                UnityEngine.Random.Range(inferior_angle, superior_angle),
-                UnityEngine.Random.Range(inferior_angle, superior_angle),
-                UnityEngine.Random.Range(inferior_angle, superior_angle)
+                UnityEngine.Random.Range(minSpeed, maxSpeed),
+                UnityEngine.Random.Range(minSpeed, maxSpeed),
+                UnityEngine.Random.Range(minSpeed, maxSpeed),
+                UnityEngine.Random.Range(minSpeed, maxSpeed),
+                UnityEngine.Random.Range(minSpeed, maxSpeed),
+                UnityEngine.Random.Range(minSpeed, maxSpeed),
+                UnityEngine.Random.Range(minSpin, maxSpin),
+                UnityEngine.Random.Range(minSpin, maxSpin),
+                UnityEngine.Random.Range(minSpin, maxSpin),
+                UnityEngine.Random.Range(minSpin, maxSpin),
+                UnityEngine.Random.Range(minSpin, maxSpin),
+                UnityEngine.Random.Range(minSpin, maxSpin)
             };
 
         }
@@ -230,7 +230,7 @@ namespace Polandball.Code.View.UI
         /// Destroy takes effect at the end of the frame, so the old and new parts exist together
         /// for the rest of this frame.
         /// </summary>
-        Transform ChangePrefab(GameObject gameObject, GameTaxonomy.PLAYER_ITEMS upgrade)
+        Transform ChangePrefab(GameObject slot, GameTaxonomy.PLAYER_ITEMS upgrade)
         {
             string path = Controller.ManagerController.Instance.GetUpgradeController().LoadPrefabPath(upgrade);
             if (path != null)
@@ -238,7 +238,7 @@ namespace Polandball.Code.View.UI
                 m_newGameObject = Instantiate(Resources.Load(path) as GameObject);
                 
                 m_children = new System.Collections.Generic.List<GameObject>();
-                foreach (Transform child in gameObject.transform)
+                foreach (Transform child in slot.transform)
                 {
                     m_children.Add(child.gameObject);
                 }
@@ -247,7 +247,7 @@ namespace Polandball.Code.View.UI
 
                 // Assigning transform.parent keeps the world pose, so the local position and scale
                 // are reset afterward to seat the part on its slot.
-                m_newGameObject.transform.parent = gameObject.transform;
+                m_newGameObject.transform.parent = slot.transform;
                 m_newGameObject.transform.localPosition = Vector3.zero;
                 m_newGameObject.transform.localScale = Vector3.one;
 

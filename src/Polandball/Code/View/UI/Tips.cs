@@ -72,15 +72,15 @@ namespace Polandball.Code.View.UI
             // With an empty array nothing is shown, but the counter still advances.
             if (m_change % m_changeAt == 0 && tips.Length > 0)
             {
-                int m_display=0;
+                int tipIndex=0;
                 int random =UnityEngine.Random.Range(0, tips.Length);
                 // A repeated index moves to the next one and wraps at the end, so a repeat of the
                 // last index becomes 0.
-                if (random == m_last) m_display = (random + 1) % tips.Length;
-                else m_display = random;
+                if (random == m_last) tipIndex = (random + 1) % tips.Length;
+                else tipIndex = random;
 
-                TipsTextUI.text = "Tips: " + tips[m_display];
-                m_last = m_display;
+                TipsTextUI.text = "Tips: " + tips[tipIndex];
+                m_last = tipIndex;
             }
             m_change++;
         }

@@ -18,9 +18,9 @@ namespace Polandball.Code.View.UI
         }
         public void OnClick()
         {
-            foreach (GameObject gameObject in GameObjects)
+            foreach (GameObject go in GameObjects)
             {
-                gameObject.SetActive(m_toggle.isOn);
+                go.SetActive(m_toggle.isOn);
             }
             UnityEngine.UI.ColorBlock cb = m_toggle.colors;
             // Green highlight means on, white means off. ColorBlock is a struct, so it is copied,
