@@ -42,8 +42,7 @@ namespace Polandball.Code.View.UI
 
         public void OnDisable()
         {
-            // The method group converts to a delegate over the same method and target, which compares
-            // equal, so this removes the handler added in OnEnable.
+            // Removes the handler added in OnEnable.
             ManagerController.Instance.GetRocketController().OnTotalMoneyEvent -= ClickOnBuyButton_OnTotalMoneyEvent;
         }
 
